@@ -1,0 +1,676 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Entity;
+using System.Linq;
+using System.Collections.Concurrent;
+using ErpEntityLibrary;
+using NReco.PdfGenerator;
+using Newtonsoft.Json;
+using RestSharp;
+
+namespace SyriNix.EticaretEntegrasyonlari
+{
+    partial class Hepsiburada
+    {       
+        /// <summary>
+        /// Imports each marketplace order once into the ERP. It creates or reuses the customer,
+        /// delivery branch and products, writes the order header, writes one detail line per item
+        /// (several for bundles), then fills in the header totals. All work shares one context. Any
+        /// exception stops the rest of the batch after it is logged, and orders already saved stay
+        /// saved.
+        /// </summary>
+        private void TumSiparisleriKaydet(List<OrderStatusRoot> hepsiburadaSiparisler)
+        {
+            // This value of 1 is reused as the exchange rate, the unit multipliers and the base
+            // bundle quantity, so changing it changes all of them.
+            int siparisKaydedilecekDovizKuru = 1;
+            // This is the percentage base for the tax factor in bundle pricing: (100 + rate) /
+            // 100.
+            int siparisKaydedilecekDovizTuru = 100;
+            DateTime bugun = DateTime.Now;
+            using (Erp_EntitiyEntities _context = MainData.SirketErpEntity)
+            {
+                try
+                {
+                    // Warehouse code "0" is the shipping point. It may be null: detail lines check
+                    // it, but the header reads its ID directly.
+                    MalzemeAmbarlari hepsiburadaSevkYeri = _context.MalzemeAmbarlari.Where(x => x.SirketKodu == SirketNo && x.AmbarKodu == "0").FirstOrDefault();
+                    // Orders are processed oldest first, so customers and products are created in
+                    // the same order the sales happened.
+                    hepsiburadaSiparisler = hepsiburadaSiparisler.OrderBy(x => x.orderDate).ToList();
+                    foreach (var item in hepsiburadaSiparisler)
+                    {
+                        string siparisKodu = item.orderNumber;
+                        // The package number of the first item is the duplicate key for the order,
+                        // not the order number. An order with no items throws here and ends the
+                        // batch.
+                        string siparisNumarasi = item.items.First().packageNumber.ToString();
+                        string ciceksepetiBelgeno = "Hepsiburada:" + siparisKodu;
+                        // Marketplace type 2 marks orders from this marketplace. A match skips
+                        // creation, and only the description at the end is refreshed.
+                        Siparisler var = _context.Siparisler.Where(s => s.SirketKodu == SirketNo && s.PazarYeriId == siparisNumarasi && s.PazarYeriTipi == 2).FirstOrDefault();
+                        if (var == null)
+                        {
+
+                            //******************Müşteri **************
+                            string Carikodu = "HB-" + item.customer.customerId.ToString();
+                            // The invoice name is used for matching and for the customer name,
+                            // while the person's first and last names come from the customer name.
+                            string CariAdi = item.invoice.address.name;
+                            string CariVergiNo = item.invoice.taxNumber == null ? "" : item.invoice.taxNumber.ToString();
+                            string CariTcNo = item.invoice.turkishIdentityNumber == null ? "" : item.invoice.turkishIdentityNumber;
+                            //TCKN VEYA VNO KRİTER
+                            Cari oncekiCari = null;
+                            // Lookup priority is tax number, then national ID, then name. The
+                            // placeholder IDs are skipped because many customers share them.
+                            if (CariVergiNo != null && CariVergiNo.Trim() != "")
+                            {
+                                oncekiCari = _context.Cariler.Where(c => c.SirketKodu == SirketNo && (c.Kodu == Carikodu || c.IstasyonKodu == Carikodu) && c.VergiNo == CariVergiNo).FirstOrDefault();
+                            }
+                            else if (CariTcNo != null && CariTcNo.Trim() != "" && CariTcNo.Trim() != "11111111111" && CariTcNo.Trim() != "22222222222")
+                            {
+                                oncekiCari = _context.Cariler.Where(c => c.SirketKodu == SirketNo && (c.Kodu == Carikodu || c.IstasyonKodu == Carikodu) && c.TckNo == CariTcNo).FirstOrDefault();
+                            }
+                            if (oncekiCari == null)
+                            {
+                                // The name fallback ignores case and all spaces, and still
+                                // requires the same customer code.
+                                oncekiCari = _context.Cariler.Where(c => c.SirketKodu == SirketNo && (c.Kodu == Carikodu || c.IstasyonKodu == Carikodu) && c.Adi.ToLower().Replace(" ", string.Empty) == CariAdi.ToLower().Replace(" ", string.Empty)).FirstOrDefault();
+                                if (oncekiCari == null)
+                                {
+                                    oncekiCari = new Cari();
+                                    oncekiCari.SirketKodu = SirketNo;
+                                    oncekiCari.Adi = CariAdi;
+                                    // The utility builds the final code. The raw "HB-" code is
+                                    // kept in IstasyonKodu so later lookups, which check both
+                                    // fields, still match.
+                                    oncekiCari.Kodu = EticaretUtility.CariKoduGetir("HB-", item.customer.customerId.ToString(), Carikodu, MainData);
+                                    oncekiCari.IstasyonKodu = Carikodu;
+                                    oncekiCari.Adres = item.invoice.address.address;
+                                    oncekiCari.Ilce = item.invoice.address.district;
+                                    oncekiCari.Il = item.invoice.address.city;
+                                    oncekiCari.SirketTuru = 3;
+                                    oncekiCari.SahisSoyadi = " ";
+                                    try
+                                    {
+                                        // First and last name are split on single spaces. With
+                                        // three or more parts, the first two become the first name
+                                        // and the last part becomes the surname. For example, "Ali
+                                        // Veli Kaya" gives "Ali Veli" and "Kaya". Any failure
+                                        // keeps the whole name as the first name.
+                                        string[] cariAdi = item.customer.name.Split(Convert.ToChar(" "));
+                                        if (cariAdi.Count() > 2)
+                                        {
+                                            oncekiCari.SahisAdi = cariAdi[0] + " " + cariAdi[1];
+                                            oncekiCari.SahisSoyadi = cariAdi[cariAdi.Length - 1];
+                                        }
+                                        else if (cariAdi.Count() == 2)
+                                        {
+                                            oncekiCari.SahisAdi = cariAdi[0];
+                                            oncekiCari.SahisSoyadi = cariAdi[1];
+                                        }
+                                        else
+                                        {
+                                            oncekiCari.SahisAdi = cariAdi[0];
+                                            oncekiCari.SahisSoyadi = cariAdi[cariAdi.Length - 1];
+                                        }
+                                    }
+                                    catch
+                                    {
+                                        oncekiCari.SahisAdi = item.customer.name;
+                                        oncekiCari.SahisSoyadi = "";
+                                    }
+                                    // A tax number makes the record a company (type 1). Otherwise
+                                    // it is a person (type 0) with a national ID. If the ID is
+                                    // missing, a placeholder is used: one for foreign addresses
+                                    // and another for "TR" addresses.
+                                    if (CariVergiNo.Trim() != "")
+                                    {
+                                        oncekiCari.SirketTuru = 1;
+                                        oncekiCari.VergiNo = CariVergiNo;
+                                    }
+                                    else
+                                    {
+                                        oncekiCari.SirketTuru = 0;
+                                        oncekiCari.VergiNo = "";
+                                        if (CariTcNo.Trim() == "")
+                                        {
+                                            // A null country code throws here and ends the batch.
+                                            if (item.invoice.address.countryCode.ToUpper() != "TR")
+                                            {
+                                                oncekiCari.TckNo = "22222222222";
+                                            }
+                                            else
+                                            {
+                                                oncekiCari.TckNo = "11111111111";
+                                            }
+
+                                        }
+                                        else
+                                        {
+                                            oncekiCari.TckNo = CariTcNo;
+                                        }
+                                    }
+                                    // This repeats the placeholder rule as a second guard for the
+                                    // case where both numbers ended up empty.
+                                    if (oncekiCari.VergiNo == "" && oncekiCari.TckNo == "")
+                                    {
+                                        oncekiCari.SirketTuru = 0;
+                                        if (item.invoice.address.countryCode.ToUpper() != "TR")
+                                        {
+                                            oncekiCari.TckNo = "22222222222";
+                                        }
+                                        else
+                                        {
+                                            oncekiCari.TckNo = "11111111111";
+                                        }
+                                    }
+                                    oncekiCari.Email = item.invoice.address.email;
+                                    oncekiCari.EmailBform = item.invoice.address.email;
+                                    oncekiCari.Risklimit = 0;
+                                    oncekiCari.RutGunu = 0;
+                                    oncekiCari.Aktif = true;
+                                    oncekiCari.BildirimGunu = 0;
+                                    oncekiCari.Ozelkod1 = "Hepsiburada Oto Açılışı.";
+                                    oncekiCari.Turu = 3;
+                                    oncekiCari.Ulke = item.invoice.address.countryCode;
+
+                                    oncekiCari.WebSite = "https://www.hepsiburada.com";
+                                    _context.Cariler.Add(oncekiCari);
+                                    // The customer is saved now so CariId exists before the branch
+                                    // and the order refer to it.
+                                    _context.SaveChanges();
+                                    string logText = "Sunucu Servisi |  Cari Eklendi.Kodu:" + oncekiCari.Kodu + " Adi:" + oncekiCari.Adi;
+                                    EticaretUtility.LogYaz(logText, EticaretLogKategori.Bilgilendirme, EticaretPlatformu.Hepsiburada, MainData.AktifSirket, MainData.AktifKullanici, MainData);
+                                }
+                            }
+                            // The e-mail is refreshed on every import, including for existing
+                            // customers.
+                            oncekiCari.Email = item.invoice.address.email;
+                            oncekiCari.EmailBform = item.invoice.address.email;
+                            _context.SaveChanges();
+                            #region TeslimAdresiinsert
+                            // Each package gets its own delivery branch code, so repeat customers
+                            // get one branch per package.
+                            string SevkAdresiKodu = "HB-" + siparisNumarasi;
+                            CariSube oncekiCariSevkAdresi = _context.CariSube.Where(c => c.SirketKodu == SirketNo && c.CariId == oncekiCari.CariId && c.Kodu == SevkAdresiKodu).FirstOrDefault();
+                            if (oncekiCariSevkAdresi == null)
+                            {
+                                oncekiCariSevkAdresi = new CariSube();
+                                oncekiCariSevkAdresi.Kodu = SevkAdresiKodu;
+                                oncekiCariSevkAdresi.Adi = item.deliveryAddress.name;
+                                oncekiCariSevkAdresi.Adres = item.deliveryAddress.address;
+                                oncekiCariSevkAdresi.Ilce = item.deliveryAddress.district;
+                                oncekiCariSevkAdresi.Il = item.deliveryAddress.city;
+                                oncekiCariSevkAdresi.Aktif = true;
+                                oncekiCariSevkAdresi.SirketKodu = SirketNo;
+                                oncekiCariSevkAdresi.Ozelkod1 = "Hepsiburada Entegrasyon";
+                                oncekiCariSevkAdresi.CariId = oncekiCari.CariId;
+                                _context.CariSube.Add(oncekiCariSevkAdresi);
+                                _context.SaveChanges();
+                                string logText = "Sunucu Servisi |  Teslim Adresi Eklendi." + oncekiCari.Adi + " Şube :" + oncekiCariSevkAdresi.Adi;
+                                EticaretUtility.LogYaz(logText, EticaretLogKategori.Bilgilendirme, EticaretPlatformu.Hepsiburada, MainData.AktifSirket, MainData.AktifKullanici, MainData);
+                            }
+                            #endregion
+                            #region Siparis Başlık Ekle
+                            
+                                // At this point the header totals are all zero. They are
+                                // overwritten after the detail lines are summed. It is saved first
+                                // so SiparisId exists for the details.
+                                var = new Siparisler();
+                                var.GerceklesmeDurumu = 0;
+                                var.GizliBelge = false;
+                                var.CariSubeId = oncekiCariSevkAdresi.CariSubeId;
+                                var.AmbarId = hepsiburadaSevkYeri.ID;
+                                var.BelgeNo = ciceksepetiBelgeno;
+                                var.BolumKodu = "0";
+                                var.PlasiyerId = 0;
+                                var.GizliBelge = false;
+                                try {
+
+                                    var.Brut = 0;
+                                }
+                                catch { }
+                                var.CariId = oncekiCari.CariId;
+                                var.Durumu = 0;
+                                var.EkKdv = 0;
+                                var.GenelToplam = 0; var.Brut = 0;
+                                var.Isk = 0;
+                                var.Kdv = 0;
+                                var.Masraf = 0;
+                                var.Net = 0;
+                                // The document number embeds the package number, and the BelgeNo
+                                // embeds the order number.
+                                var.No = "HB-" + siparisNumarasi;
+                                var.Ozelkod = "Pazaryeri Hepsiburada";
+                                var.SirketKodu = SirketNo;
+                                var.Tarih = bugun;
+                                var.Turu = 2;
+                                var.MiktarBrutKg = 0;
+                                var.MiktarNetKg = 0;
+                                var.MiktarHacimDs = 0;
+                                var.DovizKuru = siparisKaydedilecekDovizKuru;
+                                var.DovizTuru = 1;
+                                var.DovizGenelToplam = var.GenelToplam;
+                                var.MobilSiparis = false;
+                                var.MobilSistemeGelisTarihi = bugun;
+                                var.Onaylandi = true;
+                                var.EklemeZamani = bugun;
+                                var.EkleyenKullaniciAdiSoyadi = "Hepsiburada Entegrasyon";
+                                var.EkleyenKullaniciId = 0;
+                                var.PazarYeriTipi = 2;
+                                var.PazarYeriId = siparisNumarasi;
+                                _context.Siparisler.Add(var);
+                                _context.SaveChanges();
+                           
+                            #endregion
+                            #region Sipariş Detayları
+                            decimal toplamnet = 0;
+                            decimal toplamgenel = 0;
+                            decimal toplamkdv = 0;
+                            // Products are matched in this order: SKU (code or stored SKU), then
+                            // barcode (code or e-commerce barcode), then the barcode table. The
+                            // barcode table only accepts active products.
+                            foreach (OrderStatusAddressOrderItem sd in item.items)
+                            {
+                                //*******************BURASI ÖNEMLİ ÜRÜNLER OLUŞTURULUYOR
+                                Malzeme malzeme = null;
+                                string barkod = sd.productBarcode?.Trim() ?? "";
+                                string hbSku = sd.sku?.Trim() ?? "";
+                                string malzemeAdi = sd.name;
+                                // This parse has no guard, so a tax rate that is not an integer
+                                // throws and ends the batch. The guarded parse further down only
+                                // runs after this one has succeeded.
+                                int MalzemeKdv = int.Parse((sd.vatRate).ToString());
+
+                                // 1. Önce SKU ile bak (Kodu veya HB SKU)
+                                malzeme = _context.Malzemeler
+                                    .Where(x => (x.Kodu == hbSku || x.PazarYeriHepsiBuradaSku == hbSku) && x.SirketKodu == SirketNo)
+                                    .FirstOrDefault();
+
+                                // 2. Bulunamadıysa EticaretBarkod1 / Kodu ile Barkod'a bak
+                                if (malzeme == null)
+                                {
+                                     malzeme = _context.Malzemeler
+                                        .Where(x => (x.Kodu == barkod || x.EticaretBarkod1 == barkod) && x.SirketKodu == SirketNo)
+                                        .FirstOrDefault();
+                                }
+
+                                // 3. Hala yoksa MalzemeBarkodlari tablosuna bak (Çoklu barkod desteği)
+                                if (malzeme == null)
+                                {
+                                    MalzemeBarkodlari malzemebarkodu = _context.MalzemeBarkodlari.Where(x => x.Barkod == barkod && x.SirketKodu == SirketNo).FirstOrDefault();
+                                    if (malzemebarkodu != null)
+                                    {
+                                         malzeme = _context.Malzemeler.Where(m => m.SirketKodu == SirketNo && m.MalzemeId == malzemebarkodu.MalzemeId && m.Aktif == true).FirstOrDefault();
+                                    }
+                                }
+                                if (malzeme == null)
+                                {
+                                    
+                                        // A new product uses the barcode as its code, so an empty
+                                        // barcode gives an empty code. It is also registered in
+                                        // the barcode table with unit order 1.
+                                        malzeme = new Malzeme();
+                                        malzeme.Kodu = barkod;
+                                        malzeme.Adi = malzemeAdi;
+                                        malzeme.SirketKodu = SirketNo;
+                                        malzeme.Kdv = MalzemeKdv;
+                                        malzeme.AlisKdv = MalzemeKdv;
+                                        malzeme.Turu = 0;
+                                        malzeme.Brm1BrutKg = 0;
+                                        malzeme.Brm1 = "Adet";
+                                        malzeme.EklemeZamani = bugun;
+                                        malzeme.EkleyenKullaniciAdiSoyadi = "Hepsiburada Entegrasyon";
+                                        malzeme.EkVergiOrani = 0;
+                                        malzeme.EkVergiOraniAlis = 0;
+                                        malzeme.Brm2Carpan = siparisKaydedilecekDovizKuru;
+                                        malzeme.Brm2Hacim = 0;
+                                        malzeme.Brm2NetKg = 0;
+                                        malzeme.Brm3 = "";
+                                        malzeme.Brm2 = "";
+                                        malzeme.Brm3BrutKg = 0;
+                                        malzeme.Brm3Carpan = siparisKaydedilecekDovizKuru;
+                                        malzeme.Brm3Hacim = 0;
+                                        malzeme.Brm3NetKg = 0;
+                                        malzeme.Brm4Carpan = siparisKaydedilecekDovizKuru;
+                                        malzeme.Brm4Hacim = 0;
+                                        malzeme.Brm4NetKg = 0;
+                                        malzeme.Brm1BrutKg = 0;
+                                        malzeme.Brm1Hacim = 0;
+                                        malzeme.Brm1NetKg = 0;
+                                        malzeme.En = 0;
+                                        malzeme.Boy = 0;
+                                        malzeme.Yukseklik = 0;
+                                        malzeme.Aktif = true;
+                                        malzeme.EticaretBarkod1 = barkod;
+                                        malzeme.PazarYeriHepsiBuradaSku = hbSku;
+                                        malzeme.PazarYeriGonderHepsiburada = true;
+                                        malzeme.EkAlan2 = "0";
+
+                                        malzeme.Ozelkod2 = ("Hepsiburada Satışta").ToString();
+                                        _context.Malzemeler.Add(malzeme);
+                                        _context.SaveChanges();
+                                        MalzemeBarkodlari malzemebarkodu = new MalzemeBarkodlari()
+                                        {
+                                            Barkod = barkod,
+                                            BirimSira = 1,
+                                            MalzemeId = malzeme.MalzemeId,
+                                            Fiyat = null,
+                                            SirketKodu = SirketNo
+                                        };
+                                        _context.MalzemeBarkodlari.Add(malzemebarkodu);
+                                        _context.SaveChanges();
+                                        string loglama = "Sunucu Servisi | Malzeme Eklendi.Malzeme Kodu : " + malzeme.Kodu + " Malzeme Adi :" + malzeme.Adi;
+                                        EticaretUtility.LogYaz(loglama, EticaretLogKategori.Bilgilendirme, EticaretPlatformu.Hepsiburada, MainData.AktifSirket, MainData.AktifKullanici, MainData);
+                                    }
+                                    else
+                                    {
+                                        // An existing product is marked for sale on this
+                                        // marketplace. Its SKU and barcode are only filled if they
+                                        // are blank, never overwritten.
+                                        malzeme.PazarYeriGonderHepsiburada = true;
+                                        // Diğer pazar yeri açıkken HB'de satıyorsa, HB SKU ve Barkod bilgisini tekrar set et
+                                        if (malzeme.PazarYeriHepsiBuradaSku == null || malzeme.PazarYeriHepsiBuradaSku.Trim() == "") {
+                                            malzeme.PazarYeriHepsiBuradaSku = hbSku;
+                                        }
+                                        if (malzeme.EticaretBarkod1 == null || malzeme.EticaretBarkod1.Trim() == "") {
+                                            malzeme.EticaretBarkod1 = barkod;
+                                        }
+                                        malzeme.DuzeltmeZamani = bugun;
+                                        malzeme.DuzeltenKullaniciId = 0;
+                                        malzeme.DuzeltenKullaniciAdiSoyadi = "Hepsiburada Entegrasyon";
+                                        _context.SaveChanges();
+                                        string loglama = string.Format("Sunucu Servisi | Malzeme Güncellendi. Malzeme Id:{0} Malzeme Adı:{1}  Malzeme Kodu:{2} Hepsiburada Kodu:{3} Hepsiburada Barkod:{4}", malzeme.MalzemeId, malzeme.Adi, malzeme.Kodu, hbSku, barkod);
+                                        EticaretUtility.LogYaz(loglama, EticaretLogKategori.Bilgilendirme, EticaretPlatformu.Hepsiburada, MainData.AktifSirket, MainData.AktifKullanici, MainData);
+                                    }
+
+                                    malzeme.Ozelkod2 = ("Hepsiburada Satışta").ToString();
+                                    _context.SaveChanges();
+                                    int MalzemeKdvAyiklamaDegeri = 0;
+                                    try
+                                {
+                                    MalzemeKdvAyiklamaDegeri = int.Parse((sd.vatRate).ToString());
+                                }
+                                catch
+                                {
+                                    MalzemeKdvAyiklamaDegeri = 0;
+                                }
+                                
+                                //Karma Koli Kontrolü
+                                if (malzeme != null && malzeme.Turu == 11)
+                                {
+                                    // A pseudo-row for the bundle itself is put at index 0 with
+                                    // quantity 1. Index 0 carries the whole price, and the real
+                                    // components follow it.
+                                    var karmaKoliDetaylari = _context.MalzemeKarmaKoliDetaylari.Where(x => x.MalzemeId == malzeme.MalzemeId && x.SirketKodu == SirketNo).ToList();
+                                    // Ana Koli kalemi ekle
+                                    karmaKoliDetaylari.Insert(0, new MalzemeKarmaKoliDetaylari()
+                                    {
+                                        MalzemeId = malzeme.MalzemeId,
+                                        AnaMiktari = siparisKaydedilecekDovizKuru,
+                                        Aciklama = "Ana Koli" + malzeme.Adi,
+                                        Brm = malzeme.Brm1,
+                                        BrmCarpani = siparisKaydedilecekDovizKuru,
+                                        BrmSira = 1,
+                                        KarmaKoliMalzemeId = malzeme.MalzemeId,
+                                        Miktar = siparisKaydedilecekDovizKuru,
+                                        Oran = 0,
+                                        SirketKodu = SirketNo
+                                    });
+                                    for (int i = 0; i < karmaKoliDetaylari.Count; i++)
+                                    {
+                                        var detay = karmaKoliDetaylari[i];
+                                        SiparisDetaylari SiparisDetay1 = new SiparisDetaylari();
+                                        SiparisDetay1.Aciklama5 =( sd.id).ToString();
+                                        SiparisDetay1.KarmaKoliKalemi = true;
+                                        SiparisDetay1.KarmaKoliId = detay.MalzemeId;
+                                        // Only active products are linked. An inactive or missing
+                                        // component gets MalzemeId 0 and the plain item name.
+                                        var Malzeme2 = _context.Malzemeler.Where(x => x.MalzemeId == detay.KarmaKoliMalzemeId && x.SirketKodu == SirketNo && x.Aktif == true).FirstOrDefault();
+                                        if (Malzeme2 != null)
+                                        {
+                                            SiparisDetay1.MalzemeId = detay.KarmaKoliMalzemeId;
+                                            SiparisDetay1.Aciklama = (sd.name)+" Koli Detay:" + Malzeme2.Adi;
+                                        }
+                                        else
+                                        {
+                                            SiparisDetay1.MalzemeId = 0;
+                                            SiparisDetay1.Aciklama = (sd.name);
+                                        }
+                                        // Origin and customs code are appended only for customers
+                                        // whose country is not "TR".
+                                        if (oncekiCari.Ulke != "TR" && !string.IsNullOrEmpty(malzeme.UretimYeriUlke))
+                                        {
+                                            SiparisDetay1.Aciklama = SiparisDetay1.Aciklama + " Menşei:" + malzeme.UretimYeriUlke;
+                                        }
+                                        if (oncekiCari.Ulke != "TR" && !string.IsNullOrEmpty(malzeme.GtipKodu))
+                                        {
+                                            SiparisDetay1.Aciklama = SiparisDetay1.Aciklama + " Gtip Kodu:" + malzeme.GtipKodu;
+                                        }
+                                        _context.SaveChanges();
+                                        if (hepsiburadaSevkYeri != null)
+                                        {
+                                            SiparisDetay1.AmbarKodu = hepsiburadaSevkYeri.AmbarKodu;
+                                        }
+                                        else
+                                        {
+                                            SiparisDetay1.AmbarKodu = "0";
+                                        }
+                                        SiparisDetay1.TeklifDetayId = 0;
+                                        SiparisDetay1.Tarih = var.Tarih;
+                                        SiparisDetay1.No = var.No;
+                                        // Ordered quantity times component quantity. For example,
+                                        // 3 bundles with 2 units each gives 6.
+                                        SiparisDetay1.AnaMiktari = sd.quantity * detay.AnaMiktari;
+                                        SiparisDetay1.Miktar = sd.quantity * detay.AnaMiktari;
+                                        SiparisDetay1.SiparisId = var.SiparisId;
+                                        SiparisDetay1.GerceklesenMiktar = 0;
+                                        SiparisDetay1.GerceklesenAnaMiktar = 0;
+                                        SiparisDetay1.GirisCikisKodu = -1;
+                                        SiparisDetay1.Masraf = 0;
+                                        SiparisDetay1.BrmCarpani = siparisKaydedilecekDovizKuru;
+                                        SiparisDetay1.BrmSira = 1;
+                                        SiparisDetay1.BolumKodu = var.BolumKodu;
+
+                                        if (malzeme != null)
+                                        {
+                                            SiparisDetay1.Brm = detay.Brm;
+                                        }
+                                        else
+                                        {
+                                            SiparisDetay1.Brm = "Adet";
+                                        }
+
+                                        if (i == 0)
+                                        {
+                                            // Ana Koli Kalemi için Fiyatlama
+                                            decimal fiyat = Convert.ToDecimal(sd.totalPrice.amount);
+                                            // The total price is divided by this line's quantity
+                                            // before tax is removed. For example, 300 for quantity
+                                            // 3 gives 100 per unit.
+                                            decimal fiyat4 = EticaretUtility.KdvAyirNetGetir(fiyat / SiparisDetay1.AnaMiktari.Value, MalzemeKdvAyiklamaDegeri);
+                                            SiparisDetay1.BrmFiyati = fiyat4;
+                                            SiparisDetay1.Brut = SiparisDetay1.BrmFiyati * SiparisDetay1.Miktar;
+                                            SiparisDetay1.EkKdv = 0;
+                                            SiparisDetay1.KdvOran = MalzemeKdvAyiklamaDegeri;
+                                            SiparisDetay1.GirisCikisKodu = -1;
+                                            SiparisDetay1.Isk1 = 0;
+                                            SiparisDetay1.Isk2 = 0;
+                                            SiparisDetay1.Isk3 = 0;
+                                            SiparisDetay1.Isk4 = 0;
+                                            SiparisDetay1.Isk5 = 0;
+                                            SiparisDetay1.Isk6 = 0;
+                                            SiparisDetay1.IskTutari = 0;
+                                            // This uses the tax factor. With a net of 100,
+                                            // quantity 3 and rate 20, Net is 300, GenelTutar is
+                                            // 300 × 120/100 = 360, and Kdv is 60.
+                                            SiparisDetay1.GenelTutar = (fiyat4 * SiparisDetay1.Miktar) * ((siparisKaydedilecekDovizTuru + SiparisDetay1.KdvOran) / siparisKaydedilecekDovizTuru);
+                                            SiparisDetay1.Net = fiyat4 * SiparisDetay1.Miktar;
+                                            SiparisDetay1.Kdv = SiparisDetay1.GenelTutar.Value - SiparisDetay1.Net.Value;
+                                        }
+                                        else
+                                        {
+                                            // Alt kalemler için 0 fiyat
+                                            SiparisDetay1.BrmFiyati = decimal.Parse("0,001");
+                                            SiparisDetay1.Brut = SiparisDetay1.BrmFiyati * SiparisDetay1.Miktar;
+                                            SiparisDetay1.EkKdv = 0;
+                                            SiparisDetay1.KdvOran = MalzemeKdvAyiklamaDegeri;
+                                            SiparisDetay1.Isk1 = 100;
+                                            SiparisDetay1.Isk1Tutar = SiparisDetay1.BrmFiyati * SiparisDetay1.Miktar;
+                                            SiparisDetay1.IskTutari = SiparisDetay1.BrmFiyati * SiparisDetay1.Miktar;
+                                            SiparisDetay1.Isk2 = 0;
+                                            SiparisDetay1.Isk3 = 0;
+                                            SiparisDetay1.Isk4 = 0;
+                                            SiparisDetay1.Isk5 = 0;
+                                            SiparisDetay1.Isk6 = 0;
+                                            SiparisDetay1.GenelTutar = 0;
+                                            SiparisDetay1.Net = 0;
+                                            SiparisDetay1.Kdv = 0;
+                                        }
+
+                                        SiparisDetay1.SirketKodu = var.SirketKodu;
+                                        SiparisDetay1.Turu = 2;
+                                        SiparisDetay1.DovizTuru = 1;
+                                        SiparisDetay1.DovizKuru = siparisKaydedilecekDovizKuru;
+                                        SiparisDetay1.DovizBirimFiyat = SiparisDetay1.BrmFiyati;
+                                        SiparisDetay1.DovizGenelTutar = SiparisDetay1.GenelTutar;
+
+                                        // Detail lines are added here, but they are only written
+                                        // by the SaveChanges after the loop. The running totals
+                                        // include every line.
+                                        _context.SiparisDetaylari.Add(SiparisDetay1);
+                                        toplamnet += SiparisDetay1.Net.Value;
+                                        toplamgenel += SiparisDetay1.GenelTutar.Value;
+                                        toplamkdv += SiparisDetay1.Kdv.Value;
+                                    }
+                                }
+                                else
+                                {
+                                    SiparisDetaylari SiparisDetay1 = new SiparisDetaylari();
+                                    SiparisDetay1.Aciklama5 =( sd.id).ToString();
+
+                                    if (malzeme != null)
+                                    {
+                                        SiparisDetay1.MalzemeId = malzeme.MalzemeId;
+                                        SiparisDetay1.Aciklama = sd.name;
+                                    }
+                                    else
+                                    {
+                                        SiparisDetay1.MalzemeId = 0;
+                                        SiparisDetay1.Aciklama = (sd.name) ;
+                                    }
+
+                                    if (oncekiCari.Ulke != "TR" && !string.IsNullOrEmpty(malzeme.UretimYeriUlke))
+                                    {
+                                        SiparisDetay1.Aciklama = SiparisDetay1.Aciklama + " Menşei:" + malzeme.UretimYeriUlke;
+                                    }
+                                    if (oncekiCari.Ulke != "TR" && !string.IsNullOrEmpty(malzeme.GtipKodu))
+                                    {
+                                        SiparisDetay1.Aciklama = SiparisDetay1.Aciklama + " Gtip Kodu:" + malzeme.GtipKodu;
+                                    }
+
+                                    _context.SaveChanges();
+                                    if (hepsiburadaSevkYeri != null)
+                                    {
+                                        SiparisDetay1.AmbarKodu = hepsiburadaSevkYeri.AmbarKodu;
+                                    }
+                                    else
+                                    {
+                                        SiparisDetay1.AmbarKodu = "0";
+                                    }
+
+                                    SiparisDetay1.TeklifDetayId = 0;
+                                    SiparisDetay1.Tarih = var.Tarih;
+                                    SiparisDetay1.No = var.No;
+                                    SiparisDetay1.AnaMiktari = sd.quantity;
+                                    SiparisDetay1.SiparisId = var.SiparisId;
+                                    SiparisDetay1.GerceklesenMiktar = 0;
+                                    SiparisDetay1.GerceklesenAnaMiktar = 0;
+
+                                    SiparisDetay1.BolumKodu = var.BolumKodu;
+
+                                    if (malzeme != null)
+                                    {
+                                        SiparisDetay1.Brm = malzeme.Brm1;
+                                    }
+                                    else
+                                    {
+                                        SiparisDetay1.Brm = "Adet";
+                                    }
+                                    // For a normal item, the unit price is taken as tax-inclusive,
+                                    // and tax is removed to get BrmFiyati.
+                                    decimal fiyat = EticaretUtility.KdvAyirNetGetir(Convert.ToDecimal(sd.unitPrice.amount), MalzemeKdvAyiklamaDegeri);
+                                    SiparisDetay1.BrmCarpani = siparisKaydedilecekDovizKuru;
+                                    SiparisDetay1.BrmFiyati = fiyat;
+                                    SiparisDetay1.Miktar = sd.quantity;
+                                    SiparisDetay1.BrmSira = 1;
+                                    SiparisDetay1.Brut = SiparisDetay1.BrmFiyati * SiparisDetay1.Miktar;
+                                    SiparisDetay1.EkKdv = 0;
+                                    SiparisDetay1.KdvOran = Convert.ToDecimal((MalzemeKdvAyiklamaDegeri).ToString());
+                                    // The gross total is the tax-inclusive unit price times
+                                    // quantity. Net is derived from it, and Kdv is the difference,
+                                    // so Net + Kdv always equals GenelTutar.
+                                    SiparisDetay1.GenelTutar = (Convert.ToDecimal(sd.unitPrice.amount) * SiparisDetay1.Miktar);
+                                    SiparisDetay1.GirisCikisKodu = -1;
+                                    SiparisDetay1.Isk1 = 0;
+                                    SiparisDetay1.Isk2 = 0;
+                                    SiparisDetay1.Isk3 = 0;
+                                    SiparisDetay1.Isk4 = 0;
+                                    SiparisDetay1.Isk5 = 0;
+                                    SiparisDetay1.Isk6 = 0;
+                                    SiparisDetay1.IskTutari = 0;
+                                    SiparisDetay1.Masraf = 0;
+                                    SiparisDetay1.Net = EticaretUtility.KdvAyirNetGetir(SiparisDetay1.GenelTutar.Value, MalzemeKdvAyiklamaDegeri);
+                                    // Brut is overwritten with Net, replacing the unit price ×
+                                    // quantity value set above.
+                                    SiparisDetay1.Brut = SiparisDetay1.Net;
+                                    SiparisDetay1.Kdv = SiparisDetay1.GenelTutar.Value - SiparisDetay1.Net.Value;
+                                    SiparisDetay1.SirketKodu = var.SirketKodu;
+                                    SiparisDetay1.Turu = 2;
+
+                                    SiparisDetay1.DovizTuru = 1;
+                                    SiparisDetay1.DovizKuru = siparisKaydedilecekDovizKuru;
+                                    SiparisDetay1.DovizBirimFiyat = SiparisDetay1.BrmFiyati;
+                                    SiparisDetay1.DovizGenelTutar = SiparisDetay1.GenelTutar;
+
+                                    _context.SiparisDetaylari.Add(SiparisDetay1);
+                                    toplamnet += SiparisDetay1.Net.Value;
+                                    toplamgenel += SiparisDetay1.GenelTutar.Value;
+                                    toplamkdv += SiparisDetay1.Kdv.Value;
+                                }
+                            }
+                            #endregion
+                            _context.SaveChanges();
+                            // The header totals are the sums of the lines, and Brut equals Net.
+                            var.GenelToplam = toplamgenel;
+                            var.Net = toplamnet;
+                            var.Kdv = toplamkdv;
+                            var.Brut = toplamnet;
+                            _context.SaveChanges();
+
+                            // A non-null result from the transfer utility is logged as
+                            // information.
+                            string virmanId = EticaretUtility.EticaretSiparisVirmanOlustur(var.No, EticaretPlatformu.Hepsiburada, MainData.AktifSirket, MainData.AktifKullanici, MainData);
+                            if (virmanId != null)
+                                EticaretUtility.LogYaz(virmanId, EticaretLogKategori.Bilgilendirme, EticaretPlatformu.Hepsiburada, MainData.AktifSirket, MainData.AktifKullanici, MainData);
+                            string log1 = $"Sunucu Servisi |  Sipariş geldi.Sipariş Eklendi. Sipariş No: {var.No}, Tarih: {var.Tarih:dd.MM.yyyy}";
+                            EticaretUtility.LogYaz(log1, EticaretLogKategori.Bilgilendirme, EticaretPlatformu.Hepsiburada, MainData.AktifSirket, MainData.AktifKullanici, MainData);
+                        }
+                        // This runs for new and existing orders alike, so the package, cargo and
+                        // tracking details always reflect the latest data.
+                        var.Aciklama = "Paket No:" + siparisNumarasi + " Sipariş Tarihi:" + item.orderDate.ToString() + " Sipariş No:" + siparisKodu + " Kargo Firması:" + item.items.First().cargoCompany + " Kargo Takip No:" + item.items.First().barcode;
+                        _context.SaveChanges();
+                    }
+                }
+                catch (Exception ex)
+                {
+                    // One catch covers the whole batch, so the failing order and every later order
+                    // are skipped until the next run.
+                    string ex1 = "Sunucu Servisi |  Sipariş Erpye Kaydetme Hatası.Hata Detayı:" + ex.ToString();
+                    EticaretUtility.LogYaz(ex1, EticaretLogKategori.Hata, EticaretPlatformu.Hepsiburada, MainData.AktifSirket, MainData.AktifKullanici, MainData);
+                }
+            }
+        }
+    }
+}
