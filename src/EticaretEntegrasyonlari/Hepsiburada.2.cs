@@ -40,7 +40,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                     // Example: pageCount 3 gives offset 150 with limit 50, so pages never overlap
                     // as long as the caller steps pageCount by one.
                     var offSet = pageCount * 50;
-                    var url = "https://oms-external.hepsiburada.com/orders/merchantid/" + PazaryeriHepsiBuradaMerchantid + $"?offset={offSet}&limit={50}";
+                    var url = SiparisApiUrl + "/orders/merchantid/" + PazaryeriHepsiBuradaMerchantid + $"?offset={offSet}&limit={50}";
 
                     // These are process-wide settings, so every outgoing connection opened
                     // afterwards also uses TLS 1.2 and these Expect: 100-continue rules, not just
@@ -172,7 +172,7 @@ namespace SyriNix.EticaretEntegrasyonlari
 
                     // Example: pageCount 2 gives offset 20 with limit 10.
                     var offSet = pageCount * 10;
-                    var url = "https://oms-external.hepsiburada.com/packages/merchantid/" + PazaryeriHepsiBuradaMerchantid + $"?offset={offSet}&limit={10}&begindate={baslangic}&enddate={bitis}";
+                    var url = SiparisApiUrl + "/packages/merchantid/" + PazaryeriHepsiBuradaMerchantid + $"?offset={offSet}&limit={10}&begindate={baslangic}&enddate={bitis}";
 
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                     ServicePointManager.Expect100Continue = true;
@@ -459,7 +459,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                 // stored in Aciklama5, and only among lines with GirisCikisKodu
                                 // -1. Lines already reset to 0 by an earlier cancel are not found
                                 // again, so reruns skip them.
-                                var siparisdetayerp = erp.SiparisDetaylari.FirstOrDefault(x => x.Aciklama5 == item.lineItemId && x.GirisCikisKodu == -1 && SirketNo == SirketNo);
+                                var siparisdetayerp = erp.SiparisDetaylari.FirstOrDefault(x => x.Aciklama5 == item.lineItemId && x.GirisCikisKodu == -1 && x.SirketKodu == SirketNo);
                                 if (siparisdetayerp == null)
                                     continue;
 

@@ -1,12 +1,8 @@
 namespace SyriNix.EticaretEntegrasyonlari
 {
-    using Client;
-    using Client.HBPaymentAndCargo;
     using ErpEntityLibrary;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
-    using NReco.PdfGenerator;
-    using SyriNix.ErpClassLibrary;
     using RestSharp;
     using RestSharp.Authenticators;
     using System;

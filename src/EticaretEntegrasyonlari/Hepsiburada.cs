@@ -4,7 +4,6 @@ using System.Data.Entity;
 using System.Linq;
 using System.Collections.Concurrent;
 using ErpEntityLibrary;
-using NReco.PdfGenerator;
 using Newtonsoft.Json;
 using RestSharp;
 

@@ -9,15 +9,15 @@ namespace SyriNix.TicimaxSiparisService {
         }
         
         public SiparisServisClient(string endpointConfigurationName) : 
-                base(endpointConfigurationName) {
+                base() {
         }
         
         public SiparisServisClient(string endpointConfigurationName, string remoteAddress) : 
-                base(endpointConfigurationName, remoteAddress) {
+                base(new System.ServiceModel.BasicHttpBinding { MaxReceivedMessageSize = 20971520 }, new System.ServiceModel.EndpointAddress(remoteAddress)) {
         }
         
         public SiparisServisClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
-                base(endpointConfigurationName, remoteAddress) {
+                base(new System.ServiceModel.BasicHttpBinding { MaxReceivedMessageSize = 20971520 }, remoteAddress) {
         }
         
         public SiparisServisClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 

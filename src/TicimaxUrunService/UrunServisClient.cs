@@ -15,7 +15,7 @@ namespace SyriNix.TicimaxUrunService {
         /// A <see cref="System.String" /> that specifies the name of an endpoint configuration in the application configuration file.
         /// </param>
         public UrunServisClient(string endpointConfigurationName) : 
-                base(endpointConfigurationName) {
+                base() {
         }
         
         /// <summary>
@@ -28,7 +28,7 @@ namespace SyriNix.TicimaxUrunService {
         /// A <see cref="System.String" /> that specifies the URI of the service endpoint.
         /// </param>
         public UrunServisClient(string endpointConfigurationName, string remoteAddress) : 
-                base(endpointConfigurationName, remoteAddress) {
+                base(new System.ServiceModel.BasicHttpBinding { MaxReceivedMessageSize = 20971520 }, new System.ServiceModel.EndpointAddress(remoteAddress)) {
         }
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace SyriNix.TicimaxUrunService {
         /// A <see cref="System.ServiceModel.EndpointAddress" /> that specifies the URI of the service endpoint.
         /// </param>
         public UrunServisClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
-                base(endpointConfigurationName, remoteAddress) {
+                base(new System.ServiceModel.BasicHttpBinding { MaxReceivedMessageSize = 20971520 }, remoteAddress) {
         }
         
         /// <summary>

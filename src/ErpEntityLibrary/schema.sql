@@ -1,0 +1,293 @@
+-- ERP database schema for the e-commerce integration (SQLite). Tables are named as the DbSets of
+-- Erp_EntitiyEntities and hold only the columns the integration reads or writes.
+
+CREATE TABLE Sirketler (
+    SirketKodu NVARCHAR(50) NOT NULL PRIMARY KEY,
+    DatabaseAyri BIT,
+    DatabaseAdi NVARCHAR,
+    BelgelerdePlasiyerSecimiZorunlu BIT,
+    EticaretPazaryeriKargoMalzemeKodu NVARCHAR,
+    PazaryeriTrendyolId NVARCHAR,
+    PazaryeriTrendyolApiKey NVARCHAR,
+    PazaryeriTrendyolApiSecret NVARCHAR,
+    PazaryeriFarmazonKullaniciAdi NVARCHAR,
+    PazaryeriFarmazonSifre NVARCHAR,
+    PazaryeriFarmazonClientName NVARCHAR,
+    PazaryeriHepsiBuradaMerchantid NVARCHAR,
+    PazaryeriHepsiBuradaUserName NVARCHAR,
+    PazaryeriHepsiBuradaUserPass NVARCHAR,
+    TicimaxUyeKodu NVARCHAR,
+    TicimaxUrl NVARCHAR
+);
+CREATE TABLE Kullanicilar (
+    ID INTEGER PRIMARY KEY AUTOINCREMENT,
+    KullaniciAdi NVARCHAR,
+    AdiSoyadi NVARCHAR
+);
+CREATE TABLE Cariler (
+    CariId INTEGER PRIMARY KEY AUTOINCREMENT,
+    SirketKodu NVARCHAR,
+    Kodu NVARCHAR,
+    IstasyonKodu NVARCHAR,
+    Adi NVARCHAR,
+    Adres NVARCHAR,
+    Il NVARCHAR,
+    Ilce NVARCHAR,
+    Ulke NVARCHAR,
+    SahisAdi NVARCHAR,
+    SahisSoyadi NVARCHAR,
+    SirketTuru INT,
+    Turu INT,
+    VergiNo NVARCHAR,
+    TckNo NVARCHAR,
+    Email NVARCHAR,
+    EmailBform NVARCHAR,
+    WebSite NVARCHAR,
+    Ozelkod1 NVARCHAR,
+    Risklimit DECIMAL(18,4),
+    RutGunu INT,
+    BildirimGunu INT,
+    Aktif BIT,
+    PlasiyerId INT
+);
+CREATE TABLE CariSube (
+    CariSubeId INTEGER PRIMARY KEY AUTOINCREMENT,
+    SirketKodu NVARCHAR,
+    CariId INT,
+    Kodu NVARCHAR,
+    Adi NVARCHAR,
+    Adres NVARCHAR,
+    Il NVARCHAR,
+    Ilce NVARCHAR,
+    Ozelkod1 NVARCHAR,
+    Aktif BIT
+);
+CREATE TABLE Siparisler (
+    SiparisId INTEGER PRIMARY KEY AUTOINCREMENT,
+    SirketKodu NVARCHAR,
+    No NVARCHAR,
+    BelgeNo NVARCHAR,
+    Tarih DATETIME,
+    Turu INT,
+    Durumu INT,
+    GerceklesmeDurumu INT,
+    CariId INT,
+    CariSubeId INT,
+    AmbarId INT,
+    PlasiyerId INT,
+    BolumKodu NVARCHAR,
+    Ozelkod NVARCHAR,
+    Aciklama NVARCHAR,
+    GizliBelge BIT,
+    Onaylandi BIT,
+    RezerveEdilsin BIT,
+    Goruntulenmedi BIT,
+    MobilSiparis BIT,
+    MobilSistemeGelisTarihi DATETIME,
+    Brut DECIMAL(18,4),
+    Isk DECIMAL(18,4),
+    Net DECIMAL(18,4),
+    Kdv DECIMAL(18,4),
+    EkKdv DECIMAL(18,4),
+    Masraf DECIMAL(18,4),
+    GenelToplam DECIMAL(18,4),
+    DovizTuru INT,
+    DovizKuru DECIMAL(18,4),
+    DovizGenelToplam DECIMAL(18,4),
+    MiktarBrutKg DECIMAL(18,4),
+    MiktarNetKg DECIMAL(18,4),
+    MiktarHacimDs DECIMAL(18,4),
+    EklemeZamani DATETIME,
+    EkleyenKullaniciId INT,
+    EkleyenKullaniciAdiSoyadi NVARCHAR,
+    PazarYeriTipi INT,
+    PazarYeriId NVARCHAR
+);
+CREATE TABLE SiparisDetaylari (
+    ID INTEGER PRIMARY KEY AUTOINCREMENT,
+    SiparisId INT,
+    SirketKodu NVARCHAR,
+    No NVARCHAR,
+    Tarih DATETIME,
+    Turu INT,
+    MalzemeId INT,
+    Aciklama NVARCHAR,
+    Aciklama5 NVARCHAR,
+    AmbarKodu NVARCHAR,
+    BolumKodu NVARCHAR,
+    TeklifDetayId INT,
+    Brm NVARCHAR,
+    BrmCarpani DECIMAL(18,4),
+    BrmSira INT,
+    Miktar DECIMAL(18,4),
+    AnaMiktari DECIMAL(18,4),
+    GerceklesenMiktar DECIMAL(18,4),
+    GerceklesenAnaMiktar DECIMAL(18,4),
+    GirisCikisKodu INT,
+    BrmFiyati DECIMAL(18,4),
+    Brut DECIMAL(18,4),
+    Isk1 DECIMAL(18,4),
+    Isk1Tutar DECIMAL(18,4),
+    Isk2 DECIMAL(18,4),
+    Isk3 DECIMAL(18,4),
+    Isk4 DECIMAL(18,4),
+    Isk5 DECIMAL(18,4),
+    Isk6 DECIMAL(18,4),
+    IskTutari DECIMAL(18,4),
+    Net DECIMAL(18,4),
+    KdvOran DECIMAL(18,4),
+    Kdv DECIMAL(18,4),
+    EkKdv DECIMAL(18,4),
+    Masraf DECIMAL(18,4),
+    GenelTutar DECIMAL(18,4),
+    DovizTuru INT,
+    DovizKuru DECIMAL(18,4),
+    DovizBirimFiyat DECIMAL(18,4),
+    DovizGenelTutar DECIMAL(18,4),
+    KarmaKoliKalemi BIT,
+    KarmaKoliId INT,
+    RezerveEdilsin BIT
+);
+CREATE TABLE Malzemeler (
+    MalzemeId INTEGER PRIMARY KEY AUTOINCREMENT,
+    SirketKodu NVARCHAR,
+    Kodu NVARCHAR,
+    Adi NVARCHAR,
+    Aciklama1 NVARCHAR,
+    Aciklama2 NVARCHAR,
+    BolumKodu NVARCHAR,
+    Marka NVARCHAR,
+    Turu INT,
+    Aktif BIT,
+    Kdv DECIMAL(18,4),
+    AlisKdv DECIMAL(18,4),
+    EkVergiOrani DECIMAL(18,4),
+    EkVergiOraniAlis DECIMAL(18,4),
+    Brm1 NVARCHAR,
+    Brm1BrutKg DECIMAL(18,4),
+    Brm1NetKg DECIMAL(18,4),
+    Brm1Hacim DECIMAL(18,4),
+    Brm2 NVARCHAR,
+    Brm2Carpan DECIMAL(18,4),
+    Brm2NetKg DECIMAL(18,4),
+    Brm2Hacim DECIMAL(18,4),
+    Brm3 NVARCHAR,
+    Brm3Carpan DECIMAL(18,4),
+    Brm3BrutKg DECIMAL(18,4),
+    Brm3NetKg DECIMAL(18,4),
+    Brm3Hacim DECIMAL(18,4),
+    Brm4Carpan DECIMAL(18,4),
+    Brm4NetKg DECIMAL(18,4),
+    Brm4Hacim DECIMAL(18,4),
+    En DECIMAL(18,4),
+    Boy DECIMAL(18,4),
+    Yukseklik DECIMAL(18,4),
+    UretimYeriUlke NVARCHAR,
+    GtipKodu NVARCHAR,
+    Ozelkod2 NVARCHAR,
+    EkAlan2 NVARCHAR,
+    EkAlan4 NVARCHAR,
+    EticaretBarkod1 NVARCHAR,
+    ETicaretFiyat DECIMAL(18,4),
+    PazarYeriGonderTrendyol BIT,
+    PazarYeriGonderHepsiburada BIT,
+    PazarYeriGonderFarmazon BIT,
+    PazarYeriHepsiBuradaSku NVARCHAR,
+    FarmazonUrunKodu NVARCHAR,
+    TicimaxYayinla BIT,
+    TicimaxUrunId NVARCHAR,
+    EklemeZamani DATETIME,
+    EkleyenKullaniciAdiSoyadi NVARCHAR,
+    DuzeltmeZamani DATETIME,
+    DuzeltenKullaniciId INT,
+    DuzeltenKullaniciAdiSoyadi NVARCHAR
+);
+CREATE TABLE MalzemeBarkodlari (
+    ID INTEGER PRIMARY KEY AUTOINCREMENT,
+    SirketKodu NVARCHAR,
+    MalzemeId INT,
+    Barkod NVARCHAR,
+    BirimSira INT,
+    Fiyat DECIMAL(18,4),
+    KaynakSirketBarkodId INT
+);
+CREATE TABLE MalzemeAmbarlari (
+    ID INTEGER PRIMARY KEY AUTOINCREMENT,
+    SirketKodu NVARCHAR,
+    AmbarKodu NVARCHAR
+);
+CREATE TABLE MalzemeKarmaKoliDetaylari (
+    ID INTEGER PRIMARY KEY AUTOINCREMENT,
+    SirketKodu NVARCHAR,
+    MalzemeId INT,
+    KarmaKoliMalzemeId INT,
+    Aciklama NVARCHAR,
+    Brm NVARCHAR,
+    BrmCarpani DECIMAL(18,4),
+    BrmSira INT,
+    Miktar DECIMAL(18,4),
+    AnaMiktari DECIMAL(18,4),
+    Oran DECIMAL(18,4)
+);
+CREATE TABLE CariHareketFisleri (
+    ID INTEGER PRIMARY KEY AUTOINCREMENT,
+    SirketKodu NVARCHAR,
+    No NVARCHAR,
+    Tarih DATETIME,
+    Aciklama NVARCHAR
+);
+CREATE TABLE CariHareketleri (
+    ID INTEGER PRIMARY KEY AUTOINCREMENT,
+    SirketKodu NVARCHAR,
+    No NVARCHAR,
+    FisId INT,
+    Tarih DATETIME,
+    CariId INT,
+    Borc DECIMAL(18,4),
+    Alacak DECIMAL(18,4),
+    Aciklama NVARCHAR
+);
+CREATE TABLE Plasiyer (
+    PlasiyerId INTEGER PRIMARY KEY AUTOINCREMENT,
+    Ozelkod1 NVARCHAR
+);
+CREATE TABLE EticaretStokQueue (
+    ID INTEGER PRIMARY KEY AUTOINCREMENT,
+    SirketKodu NVARCHAR,
+    MalzemeId INT,
+    EklemeZamani DATETIME
+);
+CREATE TABLE StokHareketleri (
+    ID INTEGER PRIMARY KEY AUTOINCREMENT,
+    SirketKodu NVARCHAR,
+    MalzemeId INT,
+    Tarih DATETIME,
+    AnaMiktari DECIMAL(18,4),
+    GirisCikisKodu INT
+);
+CREATE TABLE EticaretFaturalari (
+    ID INTEGER PRIMARY KEY AUTOINCREMENT,
+    SirketKodu NVARCHAR,
+    SiparisId INT,
+    FaturaNo NVARCHAR,
+    FaturaTarihi DATETIME,
+    EFaturaLink NVARCHAR,
+    PazaryeriGonderildi BIT
+);
+CREATE TABLE HepsiburadaRezervleri (
+    ID INTEGER PRIMARY KEY AUTOINCREMENT,
+    SirketKodu NVARCHAR,
+    MalzemeId INT,
+    SiparisNo NVARCHAR,
+    Miktar DECIMAL(18,4)
+);
+CREATE TABLE EticaretLoglari (
+    ID INTEGER PRIMARY KEY AUTOINCREMENT,
+    Tarih DATETIME,
+    Kategori INT,
+    Platform INT,
+    Mesaj NVARCHAR,
+    SirketKodu NVARCHAR,
+    KullaniciId INT,
+    KullaniciAdi NVARCHAR
+);
