@@ -22,6 +22,7 @@ namespace SyriNix.Stubs
         public WebApplication App { get; private set; }
         public TicimaxStandIn Ticimax { get; private set; }
         public HepsiburadaStandIn Hepsiburada { get; private set; }
+        public TrendyolStandIn Trendyol { get; private set; }
 
         /// <summary>
         /// Builds the stand-in from a seed file, bound to the given address (port 0 picks a free one).
@@ -37,6 +38,8 @@ namespace SyriNix.Stubs
             standIn.Ticimax.Map(standIn.App);
             standIn.Hepsiburada = new HepsiburadaStandIn((JObject)seed["hepsiburada"] ?? new JObject());
             standIn.Hepsiburada.Map(standIn.App);
+            standIn.Trendyol = new TrendyolStandIn((JObject)seed["trendyol"] ?? new JObject());
+            standIn.Trendyol.Map(standIn.App);
             return standIn;
         }
 

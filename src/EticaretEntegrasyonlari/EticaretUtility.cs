@@ -225,7 +225,235 @@ namespace SyriNix.EticaretEntegrasyonlari
                     where f.SirketKodu == sirketKodu && s.PazarYeriTipi == tip && f.PazaryeriGonderildi != true
                     select new EticaretFaturaSiparis { Fatura = f, Siparis = s }).ToList();
         }
+        /// <summary>
+        /// Finds a product by the platform's product code (Farmazon), then by barcode on the code or
+        /// e-commerce barcode, then through the barcode table (active products only); creates it with its
+        /// barcode row when all miss. A found product is marked for the platform.
+        /// </summary>
+        public static Malzeme MalzemeBulVeyaEkle(Erp_EntitiyEntities erp, MainData mainData, EticaretPlatformu platform, string barkod, string urunKodu, string adi, decimal kdv)
+        {
+            string sirketKodu = mainData.SirketNo;
+            barkod = barkod?.Trim() ?? "";
+            Malzeme malzeme = null;
+            if (platform == EticaretPlatformu.Farmazon && !string.IsNullOrWhiteSpace(urunKodu))
+                malzeme = erp.Malzemeler.FirstOrDefault(x => x.SirketKodu == sirketKodu && x.FarmazonUrunKodu == urunKodu);
+            if (malzeme == null && barkod != "")
+                malzeme = erp.Malzemeler.FirstOrDefault(x => x.SirketKodu == sirketKodu && (x.Kodu == barkod || x.EticaretBarkod1 == barkod));
+            if (malzeme == null && barkod != "")
+            {
+                var malzemeBarkodu = erp.MalzemeBarkodlari.FirstOrDefault(x => x.SirketKodu == sirketKodu && x.Barkod == barkod);
+                if (malzemeBarkodu != null)
+                    malzeme = erp.Malzemeler.FirstOrDefault(x => x.SirketKodu == sirketKodu && x.MalzemeId == malzemeBarkodu.MalzemeId && x.Aktif == true);
+            }
+            string kaynak = platform + " Entegrasyon";
+            if (malzeme == null)
+            {
+                malzeme = new Malzeme
+                {
+                    SirketKodu = sirketKodu, Kodu = barkod != "" ? barkod : urunKodu, Adi = adi, Kdv = kdv, AlisKdv = kdv, Turu = 0, Aktif = true, BolumKodu = "0",
+                    Brm1 = "Adet", Brm2 = "", Brm3 = "", Brm1BrutKg = 0, Brm1NetKg = 0, Brm1Hacim = 0, Brm2Carpan = 1, Brm2NetKg = 0, Brm2Hacim = 0,
+                    Brm3Carpan = 1, Brm3BrutKg = 0, Brm3NetKg = 0, Brm3Hacim = 0, Brm4Carpan = 1, Brm4NetKg = 0, Brm4Hacim = 0, En = 0, Boy = 0, Yukseklik = 0,
+                    EkVergiOrani = 0, EkVergiOraniAlis = 0, EticaretBarkod1 = barkod, EkAlan2 = "0", EklemeZamani = DateTime.Now, EkleyenKullaniciAdiSoyadi = kaynak
+                };
+                erp.Malzemeler.Add(malzeme);
+                erp.SaveChanges();
+                if (barkod != "")
+                {
+                    erp.MalzemeBarkodlari.Add(new MalzemeBarkodlari { Barkod = barkod, BirimSira = 1, MalzemeId = malzeme.MalzemeId, Fiyat = null, SirketKodu = sirketKodu });
+                    erp.SaveChanges();
+                }
+                LogYaz($"Sunucu Servisi | Malzeme Eklendi. Malzeme Kodu: {malzeme.Kodu} Malzeme Adi: {malzeme.Adi}", EticaretLogKategori.Bilgilendirme, platform, mainData.AktifSirket, mainData.AktifKullanici, mainData);
+            }
+            else if (string.IsNullOrWhiteSpace(malzeme.EticaretBarkod1))
+            {
+                malzeme.EticaretBarkod1 = barkod;
+            }
+            if (platform == EticaretPlatformu.Trendyol)
+                malzeme.PazarYeriGonderTrendyol = true;
+            if (platform == EticaretPlatformu.Farmazon)
+            {
+                malzeme.PazarYeriGonderFarmazon = true;
+                if (string.IsNullOrWhiteSpace(malzeme.FarmazonUrunKodu))
+                    malzeme.FarmazonUrunKodu = urunKodu;
+            }
+            erp.SaveChanges();
+            return malzeme;
+        }
+
+        /// <summary>
+        /// Imports one marketplace order the way the existing importers do: customer by tax number, ID
+        /// number or name (else created), a delivery branch per order, products, the header keyed by the
+        /// marketplace id, lines with the VAT taken out, the cargo line, totals, transfer records and
+        /// logs. An order already in the ERP is left as it is; returns whether it was added.
+        /// </summary>
+        public static bool EticaretSiparisKaydet(MainData mainData, EticaretPlatformu platform, string onEk, EticaretSiparis siparis)
+        {
+            string sirketKodu = mainData.SirketNo;
+            int tip = (int)platform;
+            string kaynak = platform + " Entegrasyon";
+            using (Erp_EntitiyEntities erp = mainData.SirketErpEntity)
+            {
+                if (erp.Siparisler.Any(s => s.SirketKodu == sirketKodu && s.PazarYeriId == siparis.PazarYeriId && s.PazarYeriTipi == tip))
+                    return false;
+                var ambar = erp.MalzemeAmbarlari.FirstOrDefault(x => x.SirketKodu == sirketKodu && x.AmbarKodu == "0");
+                string cariKodu = onEk + siparis.MusteriId;
+                string vergiNo = siparis.VergiNo ?? "", tcNo = siparis.TcNo ?? "";
+                Cari cari = null;
+                if (vergiNo.Trim() != "")
+                    cari = erp.Cariler.FirstOrDefault(c => c.SirketKodu == sirketKodu && (c.Kodu == cariKodu || c.IstasyonKodu == cariKodu) && c.VergiNo == vergiNo);
+                else if (tcNo.Trim() != "" && tcNo.Trim() != "11111111111" && tcNo.Trim() != "22222222222")
+                    cari = erp.Cariler.FirstOrDefault(c => c.SirketKodu == sirketKodu && (c.Kodu == cariKodu || c.IstasyonKodu == cariKodu) && c.TckNo == tcNo);
+                if (cari == null)
+                {
+                    string ad = siparis.CariAdi.ToLower().Replace(" ", string.Empty);
+                    cari = erp.Cariler.FirstOrDefault(c => c.SirketKodu == sirketKodu && (c.Kodu == cariKodu || c.IstasyonKodu == cariKodu) && c.Adi.ToLower().Replace(" ", string.Empty) == ad);
+                }
+                if (cari == null)
+                {
+                    bool yurtdisi = !string.IsNullOrWhiteSpace(siparis.Ulke) && siparis.Ulke.ToUpper() != "TR";
+                    cari = new Cari
+                    {
+                        SirketKodu = sirketKodu, Adi = siparis.CariAdi, Kodu = CariKoduGetir(onEk, siparis.MusteriId, cariKodu, mainData), IstasyonKodu = cariKodu,
+                        Adres = siparis.Adres, Ilce = siparis.Ilce, Il = siparis.Il, Ulke = siparis.Ulke, SahisAdi = siparis.SahisAdi, SahisSoyadi = siparis.SahisSoyadi,
+                        SirketTuru = vergiNo.Trim() != "" ? 1 : 0, VergiNo = vergiNo.Trim(), TckNo = vergiNo.Trim() != "" ? null : (tcNo.Trim() != "" ? tcNo.Trim() : (yurtdisi ? "22222222222" : "11111111111")),
+                        Email = siparis.Email, EmailBform = siparis.Email, Risklimit = 0, RutGunu = 0, BildirimGunu = 0, Aktif = true, Turu = 3, Ozelkod1 = platform + " Oto Açılış."
+                    };
+                    erp.Cariler.Add(cari);
+                    erp.SaveChanges();
+                    LogYaz("Sunucu Servisi |  Cari Eklendi.Kodu:" + cari.Kodu + " Adi:" + cari.Adi, EticaretLogKategori.Bilgilendirme, platform, mainData.AktifSirket, mainData.AktifKullanici, mainData);
+                }
+                string subeKodu = onEk + siparis.PazarYeriId;
+                var sube = erp.CariSube.FirstOrDefault(c => c.SirketKodu == sirketKodu && c.CariId == cari.CariId && c.Kodu == subeKodu);
+                if (sube == null)
+                {
+                    sube = new CariSube { Kodu = subeKodu, Adi = siparis.TeslimAdi, Adres = siparis.TeslimAdres, Ilce = siparis.TeslimIlce, Il = siparis.TeslimIl, Aktif = true, SirketKodu = sirketKodu, Ozelkod1 = kaynak, CariId = cari.CariId };
+                    erp.CariSube.Add(sube);
+                    erp.SaveChanges();
+                    LogYaz("Sunucu Servisi |  Teslim Adresi Eklendi." + cari.Adi + " Şube :" + sube.Adi, EticaretLogKategori.Bilgilendirme, platform, mainData.AktifSirket, mainData.AktifKullanici, mainData);
+                }
+                DateTime bugun = DateTime.Now;
+                var baslik = new Siparisler
+                {
+                    SirketKodu = sirketKodu, No = onEk + siparis.PazarYeriId, BelgeNo = platform + ":" + siparis.SiparisNo, Tarih = bugun, Turu = 2, Durumu = 0, GerceklesmeDurumu = 0,
+                    CariId = cari.CariId, CariSubeId = sube.CariSubeId, AmbarId = ambar?.ID, PlasiyerId = cari.PlasiyerId ?? 0, BolumKodu = "0", Ozelkod = "Pazaryeri " + platform, Aciklama = siparis.Aciklama,
+                    GizliBelge = false, Onaylandi = true, MobilSiparis = false, MobilSistemeGelisTarihi = bugun, Brut = 0, Isk = 0, Net = 0, Kdv = 0, EkKdv = 0, Masraf = 0, GenelToplam = 0,
+                    DovizTuru = 1, DovizKuru = 1, DovizGenelToplam = 0, MiktarBrutKg = 0, MiktarNetKg = 0, MiktarHacimDs = 0,
+                    EklemeZamani = bugun, EkleyenKullaniciId = 0, EkleyenKullaniciAdiSoyadi = kaynak, PazarYeriTipi = tip, PazarYeriId = siparis.PazarYeriId
+                };
+                erp.Siparisler.Add(baslik);
+                erp.SaveChanges();
+                var satirlar = new List<SiparisDetaylari>();
+                foreach (var satir in siparis.Satirlar)
+                {
+                    var malzeme = MalzemeBulVeyaEkle(erp, mainData, platform, satir.Barkod, satir.UrunKodu, satir.Adi, satir.KdvOrani);
+                    satirlar.Add(SiparisSatiri(baslik, malzeme, satir.Adi, satir.SatirId, satir.Miktar, satir.BirimFiyat, satir.KdvOrani, ambar));
+                }
+                if (siparis.KargoTutari > 0)
+                {
+                    var kargo = erp.Malzemeler.FirstOrDefault(m => m.SirketKodu == sirketKodu && m.Kodu == mainData.AktifSirket.EticaretPazaryeriKargoMalzemeKodu);
+                    if (kargo == null)
+                    {
+                        kargo = new Malzeme { Kodu = mainData.AktifSirket.EticaretPazaryeriKargoMalzemeKodu, Adi = "KARGO HİZMET BEDELİ", Aciklama1 = "", BolumKodu = "0", SirketKodu = sirketKodu, Kdv = 20, Turu = 4, Brm1 = "Adet", Aktif = true, EklemeZamani = bugun, EkleyenKullaniciAdiSoyadi = kaynak };
+                        erp.Malzemeler.Add(kargo);
+                        erp.SaveChanges();
+                    }
+                    satirlar.Add(SiparisSatiri(baslik, kargo, "KARGO BEDELİ", null, 1, siparis.KargoTutari, kargo.Kdv ?? 20, ambar));
+                }
+                erp.SiparisDetaylari.AddRange(satirlar);
+                baslik.Net = baslik.Brut = satirlar.Sum(d => d.Net);
+                baslik.Kdv = satirlar.Sum(d => d.Kdv);
+                baslik.GenelToplam = baslik.DovizGenelToplam = satirlar.Sum(d => d.GenelTutar);
+                erp.SaveChanges();
+                string virman = EticaretSiparisVirmanOlustur(baslik.No, platform, mainData.AktifSirket, mainData.AktifKullanici, mainData);
+                if (virman != null)
+                    LogYaz(virman, EticaretLogKategori.Bilgilendirme, platform, mainData.AktifSirket, mainData.AktifKullanici, mainData);
+                LogYaz($"Sunucu Servisi |  Sipariş geldi.Sipariş Eklendi. Sipariş No: {baslik.No}, Tarih: {baslik.Tarih:dd.MM.yyyy}", EticaretLogKategori.Bilgilendirme, platform, mainData.AktifSirket, mainData.AktifKullanici, mainData);
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// An order line at a VAT-inclusive unit price: 120 at 20% for 3 gives 300 net and 60 VAT.
+        /// </summary>
+        static SiparisDetaylari SiparisSatiri(Siparisler baslik, Malzeme malzeme, string aciklama, string satirId, decimal miktar, decimal birimFiyat, decimal kdv, MalzemeAmbarlari ambar)
+        {
+            decimal genel = birimFiyat * miktar;
+            decimal net = KdvAyirNetGetir(genel, kdv);
+            return new SiparisDetaylari
+            {
+                SiparisId = baslik.SiparisId, SirketKodu = baslik.SirketKodu, No = baslik.No, Tarih = baslik.Tarih, Turu = 2, MalzemeId = malzeme.MalzemeId, Aciklama = aciklama, Aciklama5 = satirId,
+                AmbarKodu = ambar?.AmbarKodu ?? "0", BolumKodu = baslik.BolumKodu, TeklifDetayId = 0, Brm = malzeme.Brm1 ?? "Adet", BrmCarpani = 1, BrmSira = 1, Miktar = miktar, AnaMiktari = miktar,
+                GerceklesenMiktar = 0, GerceklesenAnaMiktar = 0, GirisCikisKodu = -1, BrmFiyati = KdvAyirNetGetir(birimFiyat, kdv), Brut = net, Net = net, KdvOran = kdv, Kdv = genel - net, GenelTutar = genel,
+                Isk1 = 0, Isk2 = 0, Isk3 = 0, Isk4 = 0, Isk5 = 0, Isk6 = 0, IskTutari = 0, EkKdv = 0, Masraf = 0, DovizTuru = 1, DovizKuru = 1, DovizBirimFiyat = KdvAyirNetGetir(birimFiyat, kdv), DovizGenelTutar = genel
+            };
+        }
+
+        /// <summary>
+        /// Cancels the open ERP order of a marketplace order as Ticimax does: status 1, lines out of the
+        /// stock movement, transfer records removed. A processed order is only logged.
+        /// </summary>
+        public static void EticaretSiparisIptalEt(MainData mainData, EticaretPlatformu platform, string pazarYeriId)
+        {
+            int tip = (int)platform;
+            using (Erp_EntitiyEntities erp = mainData.SirketErpEntity)
+            {
+                var siparis = erp.Siparisler.FirstOrDefault(s => s.SirketKodu == mainData.SirketNo && s.PazarYeriId == pazarYeriId && s.PazarYeriTipi == tip && s.Durumu == 0);
+                if (siparis == null)
+                    return;
+                if (siparis.GerceklesmeDurumu != 0)
+                {
+                    LogYaz($"Sunucu Servisi | Sipariş iptal edilmiş ve işlem yapılmış (faturalı/sevke kapalı) sipariş iptal edilemedi. Lütfen manuel kontrol sağlayınız. Sipariş No: {siparis.No}", EticaretLogKategori.Uyari, platform, mainData.AktifSirket, mainData.AktifKullanici, mainData);
+                    return;
+                }
+                siparis.Durumu = 1;
+                foreach (var detay in erp.SiparisDetaylari.Where(d => d.SiparisId == siparis.SiparisId))
+                    detay.GirisCikisKodu = 0;
+                erp.CariHareketleri.RemoveRange(erp.CariHareketleri.Where(x => x.No == siparis.No));
+                erp.CariHareketFisleri.RemoveRange(erp.CariHareketFisleri.Where(x => x.No == siparis.No));
+                erp.SaveChanges();
+                LogYaz($"Sunucu Servisi | Sipariş iptal edildi ve virmanlar silindi. Sipariş No: {siparis.No}, Tarih: {siparis.Tarih:dd.MM.yyyy}", EticaretLogKategori.Uyari, platform, mainData.AktifSirket, mainData.AktifKullanici, mainData);
+            }
+        }
     }
+
+    /// <summary>
+    /// A marketplace order in the form the shared importer takes.
+    /// </summary>
+    public class EticaretSiparis
+    {
+        public string PazarYeriId { get; set; }
+        public string SiparisNo { get; set; }
+        public string Aciklama { get; set; }
+        public string MusteriId { get; set; }
+        public string CariAdi { get; set; }
+        public string SahisAdi { get; set; }
+        public string SahisSoyadi { get; set; }
+        public string VergiNo { get; set; }
+        public string TcNo { get; set; }
+        public string Email { get; set; }
+        public string Adres { get; set; }
+        public string Ilce { get; set; }
+        public string Il { get; set; }
+        public string Ulke { get; set; }
+        public string TeslimAdi { get; set; }
+        public string TeslimAdres { get; set; }
+        public string TeslimIlce { get; set; }
+        public string TeslimIl { get; set; }
+        public decimal KargoTutari { get; set; }
+        public List<EticaretSiparisSatiri> Satirlar { get; set; } = new List<EticaretSiparisSatiri>();
+    }
+
+    public class EticaretSiparisSatiri
+    {
+        public string SatirId { get; set; }
+        public string Barkod { get; set; }
+        public string UrunKodu { get; set; }
+        public string Adi { get; set; }
+        public decimal Miktar { get; set; }
+        public decimal BirimFiyat { get; set; }
+        public decimal KdvOrani { get; set; }
+    }
+
 
     class PazaryeriStokGonderilcekUrunler
     {
