@@ -23,6 +23,7 @@ namespace SyriNix.Stubs
         public TicimaxStandIn Ticimax { get; private set; }
         public HepsiburadaStandIn Hepsiburada { get; private set; }
         public TrendyolStandIn Trendyol { get; private set; }
+        public FarmazonStandIn Farmazon { get; private set; }
 
         /// <summary>
         /// Builds the stand-in from a seed file, bound to the given address (port 0 picks a free one).
@@ -40,6 +41,8 @@ namespace SyriNix.Stubs
             standIn.Hepsiburada.Map(standIn.App);
             standIn.Trendyol = new TrendyolStandIn((JObject)seed["trendyol"] ?? new JObject());
             standIn.Trendyol.Map(standIn.App);
+            standIn.Farmazon = new FarmazonStandIn((JObject)seed["farmazon"] ?? new JObject());
+            standIn.Farmazon.Map(standIn.App);
             return standIn;
         }
 

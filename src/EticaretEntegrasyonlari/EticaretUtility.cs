@@ -201,7 +201,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                     if (urun.PazarYeriGonderTrendyol)
                         sonuc.TrendyolUrunler.Add(new Trendyol.TrendyolUrunEklemeDto { MalzemeId = urun.MalzemeId, Barkod = urun.EticaretBarkod1, StokSayisi = urun.StokSayisi, Fiyat = urun.ETicaretFiyat });
                     if (urun.PazarYeriGonderFarmazon)
-                        sonuc.FarmazonUrunler.Add(new Farmazon.FarmazonUrunEklemeDto { MalzemeId = urun.MalzemeId, Barkod = string.IsNullOrWhiteSpace(urun.FarmazonUrunKodu) ? urun.EticaretBarkod1 : urun.FarmazonUrunKodu, StokSayisi = urun.StokSayisi, Fiyat = urun.ETicaretFiyat });
+                        sonuc.FarmazonUrunler.Add(new Farmazon.FarmazonUrunEklemeDto { MalzemeId = urun.MalzemeId, UrunKodu = string.IsNullOrWhiteSpace(urun.FarmazonUrunKodu) ? urun.EticaretBarkod1 : urun.FarmazonUrunKodu, StokSayisi = urun.StokSayisi, Fiyat = urun.ETicaretFiyat });
                     if (urun.TicimaxYayinla && int.TryParse(urun.TicimaxUrunId, out int ticimaxId) && ticimaxId > 0)
                     {
                         var kart = sonuc.TicimaxUrunler.FirstOrDefault(t => t.PazaryeriId == urun.TicimaxUrunId);
