@@ -119,12 +119,12 @@ namespace SyriNix.EticaretEntegrasyonlari
         }
 
         /// <summary>
-        /// Removes the product's rows from the stock queue.
+        /// Removes the product's rows from the stock queue; several channels may accept it at once, so a
+        /// row already gone is no error.
         /// </summary>
         public static void EticaretStokQueueKayitSil(int malzemeId, Erp_EntitiyEntities erp, string durum)
         {
-            erp.EticaretStokQueue.RemoveRange(erp.EticaretStokQueue.Where(q => q.MalzemeId == malzemeId));
-            erp.SaveChanges();
+            erp.Database.ExecuteSqlCommand("DELETE FROM EticaretStokQueue WHERE MalzemeId = @p0", malzemeId);
         }
 
         /// <summary>
