@@ -44,7 +44,7 @@ namespace SyriNix.Tests
         [Fact]
         public async Task SiparisCekme_PaketiSiparisKargoVirmanVeRezervleBirKezKaydeder()
         {
-            StandIn();
+            var standIn = StandIn();
             var m = Sirket("HB1");
             await _runner.SiparisleriCekAsync("HB1", CancellationToken.None);
             await _runner.SiparisleriCekAsync("HB1", CancellationToken.None);
@@ -65,6 +65,10 @@ namespace SyriNix.Tests
                 Assert.Equal(1m, rezerv.Miktar);
                 Assert.Equal("SP200", rezerv.SiparisNo);
             }
+            standIn.Hepsiburada.OdemesiTamamlanmis.Clear();
+            await _runner.SiparisleriCekAsync("HB1", CancellationToken.None);
+            using (var erp = m.SirketErpEntity)
+                Assert.Empty(erp.HepsiburadaRezervleri.ToList());
         }
 
         [Fact]

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading.Tasks;
 using ErpEntityLibrary;
 using SyriNix.Helpers;
 
@@ -215,16 +216,29 @@ namespace SyriNix.EticaretEntegrasyonlari
         }
 
         /// <summary>
-        /// The company's invoices not yet sent to the platform, with their orders.
+        /// Sends each of the company's invoices not yet sent to the platform, with its order, through
+        /// gonder, and marks the ones it accepted as sent; a refused one is tried again on the next run.
         /// </summary>
-        public static List<EticaretFaturaSiparis> GonderilecekFaturalar(Erp_EntitiyEntities erp, string sirketKodu, EticaretPlatformu platform)
+        public static async Task FaturalariGonder(MainData mainData, EticaretPlatformu platform, Func<EticaretFaturaSiparis, Task<bool>> gonder)
         {
             int tip = (int)platform;
-            return (from f in erp.EticaretFaturalari
-                    join s in erp.Siparisler on f.SiparisId equals s.SiparisId
-                    where f.SirketKodu == sirketKodu && s.PazarYeriTipi == tip && f.PazaryeriGonderildi != true
-                    select new EticaretFaturaSiparis { Fatura = f, Siparis = s }).ToList();
+            using (Erp_EntitiyEntities erp = mainData.SirketErpEntity)
+            {
+                var faturalar = (from f in erp.EticaretFaturalari
+                                 join s in erp.Siparisler on f.SiparisId equals s.SiparisId
+                                 where f.SirketKodu == mainData.SirketNo && s.PazarYeriTipi == tip && f.PazaryeriGonderildi != true
+                                 select new EticaretFaturaSiparis { Fatura = f, Siparis = s }).ToList();
+                foreach (var fatura in faturalar)
+                {
+                    if (!await gonder(fatura))
+                        continue;
+                    fatura.Fatura.PazaryeriGonderildi = true;
+                    erp.SaveChanges();
+                    LogYaz($"Sunucu Servisi | {platform} faturası gönderildi. Sipariş No: {fatura.Siparis.No} Fatura No: {fatura.Fatura.FaturaNo}", EticaretLogKategori.Bilgilendirme, platform, mainData.AktifSirket, mainData.AktifKullanici, mainData);
+                }
+            }
         }
+
         /// <summary>
         /// Finds a product by the platform's product code (Farmazon), then by barcode on the code or
         /// e-commerce barcode, then through the barcode table (active products only); creates it with its

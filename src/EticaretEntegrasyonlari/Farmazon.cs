@@ -216,21 +216,10 @@ namespace SyriNix.EticaretEntegrasyonlari
         /// <summary>
         /// Sends each unsent invoice of the company's Farmazon orders and marks it sent.
         /// </summary>
-        public async Task FaturalariAktar()
+        public Task FaturalariAktar()
         {
-            using (Erp_EntitiyEntities erp = MainData.SirketErpEntity)
-            {
-                foreach (var fatura in EticaretUtility.GonderilecekFaturalar(erp, SirketNo, EticaretPlatformu.Farmazon))
-                {
-                    var cevap = await Istek<object>(HttpMethod.Post, $"/api/orders/{fatura.Siparis.PazarYeriId}/invoice", new { invoiceNumber = fatura.Fatura.FaturaNo, invoiceDate = fatura.Fatura.FaturaTarihi, invoiceLink = fatura.Fatura.EFaturaLink }, "Fatura Gönderme");
-                    if (cevap == null)
-                        continue;
-                    fatura.Fatura.PazaryeriGonderildi = true;
-                    erp.SaveChanges();
-                    var log = $"Sunucu Servisi | Farmazon faturası gönderildi. Sipariş No: {fatura.Siparis.No} Fatura No: {fatura.Fatura.FaturaNo}";
-                    EticaretUtility.LogYaz(log, EticaretLogKategori.Bilgilendirme, EticaretPlatformu.Farmazon, MainData.AktifSirket, MainData.AktifKullanici, MainData);
-                }
-            }
+            return EticaretUtility.FaturalariGonder(MainData, EticaretPlatformu.Farmazon, async fatura =>
+                await Istek<object>(HttpMethod.Post, $"/api/orders/{fatura.Siparis.PazarYeriId}/invoice", new { invoiceNumber = fatura.Fatura.FaturaNo, invoiceDate = fatura.Fatura.FaturaTarihi, invoiceLink = fatura.Fatura.EFaturaLink }, "Fatura Gönderme") != null);
         }
 
         public class FarmazonUrunEklemeDto

@@ -215,22 +215,11 @@ namespace SyriNix.EticaretEntegrasyonlari
         /// <summary>
         /// Sends each unsent invoice of the company's Hepsiburada orders to its package and marks it sent.
         /// </summary>
-        public async Task FaturalariAktar()
+        public Task FaturalariAktar()
         {
-            using (Erp_EntitiyEntities erp = MainData.SirketErpEntity)
-            {
-                foreach (var fatura in EticaretUtility.GonderilecekFaturalar(erp, SirketNo, EticaretPlatformu.Hepsiburada))
-                {
-                    var url = SiparisApiUrl + "/packages/merchantid/" + PazaryeriHepsiBuradaMerchantid + "/packagenumber/" + fatura.Siparis.PazarYeriId + "/invoice";
-                    var sonuc = await HepsiburadaIstekGonder<object>(HttpMethod.Post, url, new { invoiceLink = fatura.Fatura.EFaturaLink, invoiceNumber = fatura.Fatura.FaturaNo, invoiceDate = fatura.Fatura.FaturaTarihi }, "Fatura Gönderme");
-                    if (sonuc == null)
-                        continue;
-                    fatura.Fatura.PazaryeriGonderildi = true;
-                    erp.SaveChanges();
-                    var log = $"Sunucu Servisi | Hepsiburada faturası gönderildi. Sipariş No: {fatura.Siparis.No} Fatura No: {fatura.Fatura.FaturaNo}";
-                    EticaretUtility.LogYaz(log, EticaretLogKategori.Bilgilendirme, EticaretPlatformu.Hepsiburada, MainData.AktifSirket, MainData.AktifKullanici, MainData);
-                }
-            }
+            return EticaretUtility.FaturalariGonder(MainData, EticaretPlatformu.Hepsiburada, async fatura =>
+                await HepsiburadaIstekGonder<object>(HttpMethod.Post, SiparisApiUrl + "/packages/merchantid/" + PazaryeriHepsiBuradaMerchantid + "/packagenumber/" + fatura.Siparis.PazarYeriId + "/invoice",
+                    new { invoiceLink = fatura.Fatura.EFaturaLink, invoiceNumber = fatura.Fatura.FaturaNo, invoiceDate = fatura.Fatura.FaturaTarihi }, "Fatura Gönderme") != null);
         }
 
         public class HepsiBuradaUrunEklemeDto

@@ -221,21 +221,10 @@ namespace SyriNix.EticaretEntegrasyonlari
         /// Sends the link of each unsent invoice of the company's Trendyol orders to its package and
         /// marks it sent.
         /// </summary>
-        public async Task FaturalariAktar()
+        public Task FaturalariAktar()
         {
-            using (Erp_EntitiyEntities erp = MainData.SirketErpEntity)
-            {
-                foreach (var fatura in EticaretUtility.GonderilecekFaturalar(erp, SirketNo, EticaretPlatformu.Trendyol))
-                {
-                    var sonuc = await Istek<object>(HttpMethod.Post, $"/sellers/{PazaryeriTrendyolId}/seller-invoice-links", new { invoiceLink = fatura.Fatura.EFaturaLink, shipmentPackageId = long.Parse(fatura.Siparis.PazarYeriId) }, "Fatura Gönderme");
-                    if (sonuc.Hata)
-                        continue;
-                    fatura.Fatura.PazaryeriGonderildi = true;
-                    erp.SaveChanges();
-                    var log = $"Sunucu Servisi | Trendyol faturası gönderildi. Sipariş No: {fatura.Siparis.No} Fatura No: {fatura.Fatura.FaturaNo}";
-                    EticaretUtility.LogYaz(log, EticaretLogKategori.Bilgilendirme, EticaretPlatformu.Trendyol, MainData.AktifSirket, MainData.AktifKullanici, MainData);
-                }
-            }
+            return EticaretUtility.FaturalariGonder(MainData, EticaretPlatformu.Trendyol, async fatura =>
+                !(await Istek<object>(HttpMethod.Post, $"/sellers/{PazaryeriTrendyolId}/seller-invoice-links", new { invoiceLink = fatura.Fatura.EFaturaLink, shipmentPackageId = long.Parse(fatura.Siparis.PazarYeriId) }, "Fatura Gönderme")).Hata);
         }
 
         public class TrendyolUrunEklemeDto
