@@ -2,9 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
 using ErpEntityLibrary;
+using Newtonsoft.Json;
 using SyriNix.Helpers;
 
 namespace SyriNix.EticaretEntegrasyonlari
@@ -212,6 +214,42 @@ namespace SyriNix.EticaretEntegrasyonlari
                     }
                 }
             }
+            return sonuc;
+        }
+
+        /// <summary>
+        /// One JSON call to a marketplace API with the headers the platform sets; a failure is logged as
+        /// Hata and comes back with its error text.
+        /// </summary>
+        public static async Task<IslemResult<T>> ApiIstek<T>(MainData mainData, EticaretPlatformu platform, HttpMethod method, string url, object govde, Action<HttpRequestMessage> basliklar, string islem)
+        {
+            var sonuc = new IslemResult<T>();
+            try
+            {
+                using (var client = new HttpClient { Timeout = TimeSpan.FromSeconds(60) })
+                {
+                    var request = new HttpRequestMessage(method, url);
+                    basliklar(request);
+                    if (govde != null)
+                        request.Content = new StringContent(JsonConvert.SerializeObject(govde), Encoding.UTF8, "application/json");
+                    var response = await client.SendAsync(request);
+                    var json = await response.Content.ReadAsStringAsync();
+                    if (response.IsSuccessStatusCode)
+                        sonuc.Data = JsonConvert.DeserializeObject<T>(json);
+                    else
+                    {
+                        sonuc.Hata = true;
+                        sonuc.HataMesaji = $"StatusCode: {response.StatusCode} {json}";
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                sonuc.Hata = true;
+                sonuc.HataMesaji = ex.Message;
+            }
+            if (sonuc.Hata)
+                LogYaz($"Sunucu Servisi | {platform} {islem} API'si çağrılırken hata oluştu. Hata Detayı: {sonuc.HataMesaji}", EticaretLogKategori.Hata, platform, mainData.AktifSirket, mainData.AktifKullanici, mainData);
             return sonuc;
         }
 

@@ -4,10 +4,8 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
 using System.Net.Http;
-using System.Text;
 using System.Threading.Tasks;
 using ErpEntityLibrary;
-using Newtonsoft.Json;
 using SyriNix.Helpers;
 
 namespace SyriNix.EticaretEntegrasyonlari
@@ -39,12 +37,6 @@ namespace SyriNix.EticaretEntegrasyonlari
             PazaryeriFarmazonClientName = mainData.AktifSirket.PazaryeriFarmazonClientName;
         }
 
-        void HataLogla(string islem, string detay)
-        {
-            var log = $"Sunucu Servisi | Farmazon {islem} API'si çağrılırken hata oluştu. Hata Detayı: {detay}";
-            EticaretUtility.LogYaz(log, EticaretLogKategori.Hata, EticaretPlatformu.Farmazon, MainData.AktifSirket, MainData.AktifKullanici, MainData);
-        }
-
         /// <summary>
         /// The cached token while it is valid, else a new one; null when the login is refused.
         /// </summary>
@@ -60,37 +52,13 @@ namespace SyriNix.EticaretEntegrasyonlari
             return token;
         }
 
-        async Task<IslemResult<T>> Gonder<T>(HttpMethod method, string yol, object govde, string token, string islem)
+        Task<IslemResult<T>> Gonder<T>(HttpMethod method, string yol, object govde, string token, string islem)
         {
-            var sonuc = new IslemResult<T>();
-            try
+            return EticaretUtility.ApiIstek<T>(MainData, EticaretPlatformu.Farmazon, method, ApiUrl + yol, govde, request =>
             {
-                using (var client = new HttpClient { Timeout = TimeSpan.FromSeconds(60) })
-                {
-                    var request = new HttpRequestMessage(method, ApiUrl + yol);
-                    if (token != null)
-                        request.Headers.Add("Authorization", "Bearer " + token);
-                    if (govde != null)
-                        request.Content = new StringContent(JsonConvert.SerializeObject(govde), Encoding.UTF8, "application/json");
-                    var response = await client.SendAsync(request);
-                    var json = await response.Content.ReadAsStringAsync();
-                    if (response.IsSuccessStatusCode)
-                        sonuc.Data = JsonConvert.DeserializeObject<T>(json);
-                    else
-                    {
-                        sonuc.Hata = true;
-                        sonuc.HataMesaji = $"StatusCode: {response.StatusCode} {json}";
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                sonuc.Hata = true;
-                sonuc.HataMesaji = ex.Message;
-            }
-            if (sonuc.Hata)
-                HataLogla(islem, sonuc.HataMesaji);
-            return sonuc;
+                if (token != null)
+                    request.Headers.Add("Authorization", "Bearer " + token);
+            }, islem);
         }
 
         /// <summary>

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
 using System.Net.Http;
-using System.Text;
 using System.Threading.Tasks;
 using ErpEntityLibrary;
-using Newtonsoft.Json;
 using SyriNix.Helpers;
 
 namespace SyriNix.EticaretEntegrasyonlari
@@ -38,44 +36,16 @@ namespace SyriNix.EticaretEntegrasyonlari
         internal string AuthorizationHeader => "Basic " + EticaretUtility.EncodeToBase64(PazaryeriTrendyolApiKey + ":" + PazaryeriTrendyolApiSecret);
 
         /// <summary>
-        /// Sends one call; a failure is logged as Hata and comes back with its error text.
+        /// Sends one call with the seller's headers; a failure is logged as Hata and comes back with its
+        /// error text.
         /// </summary>
-        async Task<IslemResult<T>> Istek<T>(HttpMethod method, string yol, object govde, string islem)
+        Task<IslemResult<T>> Istek<T>(HttpMethod method, string yol, object govde, string islem)
         {
-            var sonuc = new IslemResult<T>();
-            try
+            return EticaretUtility.ApiIstek<T>(MainData, EticaretPlatformu.Trendyol, method, ApiUrl + yol, govde, request =>
             {
-                using (var client = new HttpClient { Timeout = TimeSpan.FromSeconds(60) })
-                {
-                    var request = new HttpRequestMessage(method, ApiUrl + yol);
-                    request.Headers.Add("User-Agent", PazaryeriTrendyolId + " - SelfIntegration");
-                    request.Headers.Add("Authorization", AuthorizationHeader);
-                    if (govde != null)
-                        request.Content = new StringContent(JsonConvert.SerializeObject(govde), Encoding.UTF8, "application/json");
-                    var response = await client.SendAsync(request);
-                    var json = await response.Content.ReadAsStringAsync();
-                    if (!response.IsSuccessStatusCode)
-                    {
-                        sonuc.Hata = true;
-                        sonuc.HataMesaji = $"StatusCode: {response.StatusCode} {json}";
-                    }
-                    else
-                    {
-                        sonuc.Data = JsonConvert.DeserializeObject<T>(json);
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                sonuc.Hata = true;
-                sonuc.HataMesaji = ex.Message;
-            }
-            if (sonuc.Hata)
-            {
-                var log = $"Sunucu Servisi | Trendyol {islem} API'si çağrılırken hata oluştu. Hata Detayı: {sonuc.HataMesaji}";
-                EticaretUtility.LogYaz(log, EticaretLogKategori.Hata, EticaretPlatformu.Trendyol, MainData.AktifSirket, MainData.AktifKullanici, MainData);
-            }
-            return sonuc;
+                request.Headers.Add("User-Agent", PazaryeriTrendyolId + " - SelfIntegration");
+                request.Headers.Add("Authorization", AuthorizationHeader);
+            }, islem);
         }
 
         static long EpochMs(DateTime tarih)
