@@ -6,6 +6,8 @@ using ErpEntityLibrary;
 using SyriNix.EticaretEntegrasyonlari;
 using SyriNix.Helpers;
 using SyriNix.Services;
+using SyriNix.TicimaxSiparisService;
+using SyriNix.TicimaxUrunService;
 using Xunit;
 
 namespace SyriNix.Tests
@@ -69,10 +71,48 @@ namespace SyriNix.Tests
         }
 
         [Fact]
+        public async Task SiparisCekme_SatiriVaryasyonunaEslerBarkodsuzuBaskaMalzemeyeBaglamazDukkandaOlmayaniAlir()
+        {
+            var standIn = _f.StandInBaslat();
+            var tisort = standIn.Ticimax.Urunler[0];
+            tisort.Varyasyonlar = tisort.Varyasyonlar.Append(new Varyasyon { ID = 1002, StokKodu = "TS-L", Barkod = "8690000000028", SatisFiyati = 100, KdvOrani = 20, Aktif = true }).ToArray();
+            standIn.Ticimax.Urunler.Add(new UrunKarti { ID = 300, UrunAdi = "Kupa", Aktif = true, Varyasyonlar = new[] { new Varyasyon { ID = 3001, StokKodu = "KUPA-1", Barkod = "8690000000035", Aktif = true } } });
+            standIn.Ticimax.Siparisler[0].Urunler = new[]
+            {
+                new WebSiparisUrun { UrunKartiID = 100, UrunAdi = "Tişört L", Barkod = "8690000000028", KdvOrani = 20, SatisAniSatisFiyat = 100, Adet = 1 },
+                new WebSiparisUrun { UrunKartiID = 300, UrunAdi = "Kupa", KdvOrani = 20, SatisAniSatisFiyat = 50, Adet = 1 },
+                new WebSiparisUrun { UrunKartiID = 999, UrunAdi = "Kaldırılan", Barkod = "8690000000042", KdvOrani = 20, SatisAniSatisFiyat = 10, Adet = 1 }
+            };
+            var m = Sirket("TCX6");
+            using (var erp = m.SirketErpEntity)
+            {
+                erp.MalzemeAmbarlari.RemoveRange(erp.MalzemeAmbarlari.ToList());
+                erp.Malzemeler.Add(new Malzeme { SirketKodu = "TCX6", Kodu = "BASKA", EticaretBarkod1 = "", Aktif = true });
+                erp.SaveChanges();
+            }
+            await _runner.SiparisleriCekAsync("TCX6", CancellationToken.None);
+
+            using (var erp = m.SirketErpEntity)
+            {
+                var siparis = erp.Siparisler.Single();
+                Assert.Null(siparis.AmbarId);
+                var malzemeler = erp.SiparisDetaylari.Where(d => d.SiparisId == siparis.SiparisId).OrderBy(d => d.ID).ToList()
+                    .Select(d => erp.Malzemeler.Single(x => x.MalzemeId == d.MalzemeId)).ToList();
+                Assert.Equal(new[] { "TS-L", "KUPA-1", null, "KARGO" }, malzemeler.Select(x => x.Kodu).ToArray());
+                Assert.Equal("8690000000042", malzemeler[2].EticaretBarkod1);
+            }
+        }
+
+        [Fact]
         public async Task SiparisCekme_Durum8AcikSiparisiIptalEderVeVirmanlariSiler()
         {
             var standIn = _f.StandInBaslat();
             var m = Sirket("TCX2");
+            using (var erp = m.SirketErpEntity)
+            {
+                erp.CariHareketleri.Add(new CariHareketleri { SirketKodu = "BASKA", No = "TCMX-5001", Borc = 5 });
+                erp.SaveChanges();
+            }
             await _runner.SiparisleriCekAsync("TCX2", CancellationToken.None);
             standIn.Ticimax.Siparisler[0].Durum = 8;
             await _runner.SiparisleriCekAsync("TCX2", CancellationToken.None);
@@ -81,7 +121,7 @@ namespace SyriNix.Tests
             {
                 Assert.Equal(1, erp.Siparisler.Single().Durumu);
                 Assert.All(erp.SiparisDetaylari.ToList(), d => Assert.Equal(0, d.GirisCikisKodu));
-                Assert.Empty(erp.CariHareketleri.ToList());
+                Assert.Equal("BASKA", erp.CariHareketleri.Single().SirketKodu);
                 Assert.Empty(erp.CariHareketFisleri.ToList());
             }
         }
@@ -106,9 +146,33 @@ namespace SyriNix.Tests
         }
 
         [Fact]
+        public async Task UrunCekme_BarkodsuzVaryasyonBaskaMalzemeyeYazilmazSonrakiUrunlerGelir()
+        {
+            var standIn = _f.StandInBaslat();
+            standIn.Ticimax.Urunler.Add(new UrunKarti { ID = 300, UrunAdi = "Kupa", Aktif = true, Varyasyonlar = new[] { new Varyasyon { StokKodu = "KUPA-1", Barkod = "", KdvOrani = 20, Aktif = true } } });
+            standIn.Ticimax.Urunler.Add(new UrunKarti { ID = 400, UrunAdi = "Tabak", Aktif = true, Varyasyonlar = new[] { new Varyasyon { StokKodu = "TABAK-1", Barkod = null, KdvOrani = 20, Aktif = true } } });
+            var m = Sirket("TCX7");
+            using (var erp = m.SirketErpEntity)
+            {
+                erp.Malzemeler.Add(new Malzeme { SirketKodu = "TCX7", Kodu = "BASKA", EticaretBarkod1 = "", Aktif = true });
+                erp.SaveChanges();
+            }
+            await _runner.UrunleriCekAsync("TCX7", CancellationToken.None);
+
+            using (var erp = m.SirketErpEntity)
+            {
+                Assert.Null(erp.Malzemeler.Single(x => x.Kodu == "BASKA").TicimaxUrunId);
+                Assert.Equal("300", erp.Malzemeler.Single(x => x.Kodu == "KUPA-1").TicimaxUrunId);
+                Assert.Equal("400", erp.Malzemeler.Single(x => x.Kodu == "TABAK-1").TicimaxUrunId);
+            }
+        }
+
+        [Fact]
         public async Task StokGonderme_StokVeFiyatiGonderirKuyruktanCikarirBilinmeyenIdyiSifirlar()
         {
             var standIn = _f.StandInBaslat();
+            var baska = Sirket("TCX4B");
+            UrunEkle(baska, new Malzeme { Kodu = "TS-M" }, 2);
             var m = Sirket("TCX4");
             UrunEkle(m, new Malzeme { Kodu = "TS-M", TicimaxYayinla = true, TicimaxUrunId = "100", ETicaretFiyat = 150m }, 7);
             UrunEkle(m, new Malzeme { Kodu = "ESKI", TicimaxYayinla = true, TicimaxUrunId = "999", ETicaretFiyat = 10m }, 1);
@@ -119,8 +183,11 @@ namespace SyriNix.Tests
             Assert.Equal(150d, varyasyon.SatisFiyati);
             using (var erp = m.SirketErpEntity)
             {
-                var gonderilen = erp.Malzemeler.Single(x => x.Kodu == "TS-M");
+                var gonderilen = erp.Malzemeler.Single(x => x.Kodu == "TS-M" && x.SirketKodu == "TCX4");
+                Assert.Equal("7", gonderilen.EkAlan4);
                 Assert.False(erp.EticaretStokQueue.Any(q => q.MalzemeId == gonderilen.MalzemeId));
+                Assert.Null(erp.Malzemeler.Single(x => x.SirketKodu == "TCX4B").EkAlan4);
+                Assert.Single(erp.EticaretStokQueue.Where(q => q.SirketKodu == "TCX4B").ToList());
                 Assert.Equal("-1", erp.Malzemeler.Single(x => x.Kodu == "ESKI").TicimaxUrunId);
             }
         }

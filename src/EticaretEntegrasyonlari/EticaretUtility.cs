@@ -131,6 +131,18 @@ namespace SyriNix.EticaretEntegrasyonlari
         }
 
         /// <summary>
+        /// Removes an order header that was saved before one of its lines failed, with the lines saved so
+        /// far, so that the next run imports the order again instead of skipping it as a duplicate.
+        /// </summary>
+        public static void YarimSiparisSil(Erp_EntitiyEntities erp, Siparisler siparis)
+        {
+            if (siparis == null || siparis.SiparisId == 0)
+                return;
+            erp.Database.ExecuteSqlCommand("DELETE FROM SiparisDetaylari WHERE SiparisId = @p0", siparis.SiparisId);
+            erp.Database.ExecuteSqlCommand("DELETE FROM Siparisler WHERE SiparisId = @p0", siparis.SiparisId);
+        }
+
+        /// <summary>
         /// Main-unit stock of the product with this code: its stock movements and order lines, each as
         /// AnaMiktari × GirisCikisKodu, less its open Hepsiburada reservations.
         /// </summary>
@@ -394,28 +406,36 @@ namespace SyriNix.EticaretEntegrasyonlari
                 };
                 erp.Siparisler.Add(baslik);
                 erp.SaveChanges();
-                var satirlar = new List<SiparisDetaylari>();
-                foreach (var satir in siparis.Satirlar)
+                try
                 {
-                    var malzeme = MalzemeBulVeyaEkle(erp, mainData, platform, satir.Barkod, satir.UrunKodu, satir.Adi, satir.KdvOrani);
-                    satirlar.Add(SiparisSatiri(baslik, malzeme, satir.Adi, satir.SatirId, satir.Miktar, satir.BirimFiyat, satir.KdvOrani, ambar));
-                }
-                if (siparis.KargoTutari > 0)
-                {
-                    var kargo = erp.Malzemeler.FirstOrDefault(m => m.SirketKodu == sirketKodu && m.Kodu == mainData.AktifSirket.EticaretPazaryeriKargoMalzemeKodu);
-                    if (kargo == null)
+                    var satirlar = new List<SiparisDetaylari>();
+                    foreach (var satir in siparis.Satirlar)
                     {
-                        kargo = new Malzeme { Kodu = mainData.AktifSirket.EticaretPazaryeriKargoMalzemeKodu, Adi = "KARGO HİZMET BEDELİ", Aciklama1 = "", BolumKodu = "0", SirketKodu = sirketKodu, Kdv = 20, Turu = 4, Brm1 = "Adet", Aktif = true, EklemeZamani = bugun, EkleyenKullaniciAdiSoyadi = kaynak };
-                        erp.Malzemeler.Add(kargo);
-                        erp.SaveChanges();
+                        var malzeme = MalzemeBulVeyaEkle(erp, mainData, platform, satir.Barkod, satir.UrunKodu, satir.Adi, satir.KdvOrani);
+                        satirlar.Add(SiparisSatiri(baslik, malzeme, satir.Adi, satir.SatirId, satir.Miktar, satir.BirimFiyat, satir.KdvOrani, ambar));
                     }
-                    satirlar.Add(SiparisSatiri(baslik, kargo, "KARGO BEDELİ", null, 1, siparis.KargoTutari, kargo.Kdv ?? 20, ambar));
+                    if (siparis.KargoTutari > 0)
+                    {
+                        var kargo = erp.Malzemeler.FirstOrDefault(m => m.SirketKodu == sirketKodu && m.Kodu == mainData.AktifSirket.EticaretPazaryeriKargoMalzemeKodu);
+                        if (kargo == null)
+                        {
+                            kargo = new Malzeme { Kodu = mainData.AktifSirket.EticaretPazaryeriKargoMalzemeKodu, Adi = "KARGO HİZMET BEDELİ", Aciklama1 = "", BolumKodu = "0", SirketKodu = sirketKodu, Kdv = 20, Turu = 4, Brm1 = "Adet", Aktif = true, EklemeZamani = bugun, EkleyenKullaniciAdiSoyadi = kaynak };
+                            erp.Malzemeler.Add(kargo);
+                            erp.SaveChanges();
+                        }
+                        satirlar.Add(SiparisSatiri(baslik, kargo, "KARGO BEDELİ", null, 1, siparis.KargoTutari, kargo.Kdv ?? 20, ambar));
+                    }
+                    erp.SiparisDetaylari.AddRange(satirlar);
+                    baslik.Net = baslik.Brut = satirlar.Sum(d => d.Net);
+                    baslik.Kdv = satirlar.Sum(d => d.Kdv);
+                    baslik.GenelToplam = baslik.DovizGenelToplam = satirlar.Sum(d => d.GenelTutar);
+                    erp.SaveChanges();
                 }
-                erp.SiparisDetaylari.AddRange(satirlar);
-                baslik.Net = baslik.Brut = satirlar.Sum(d => d.Net);
-                baslik.Kdv = satirlar.Sum(d => d.Kdv);
-                baslik.GenelToplam = baslik.DovizGenelToplam = satirlar.Sum(d => d.GenelTutar);
-                erp.SaveChanges();
+                catch
+                {
+                    YarimSiparisSil(erp, baslik);
+                    throw;
+                }
                 string virman = EticaretSiparisVirmanOlustur(baslik.No, platform, mainData.AktifSirket, mainData.AktifKullanici, mainData);
                 if (virman != null)
                     LogYaz(virman, EticaretLogKategori.Bilgilendirme, platform, mainData.AktifSirket, mainData.AktifKullanici, mainData);
@@ -460,8 +480,8 @@ namespace SyriNix.EticaretEntegrasyonlari
                 siparis.Durumu = 1;
                 foreach (var detay in erp.SiparisDetaylari.Where(d => d.SiparisId == siparis.SiparisId))
                     detay.GirisCikisKodu = 0;
-                erp.CariHareketleri.RemoveRange(erp.CariHareketleri.Where(x => x.No == siparis.No));
-                erp.CariHareketFisleri.RemoveRange(erp.CariHareketFisleri.Where(x => x.No == siparis.No));
+                erp.CariHareketleri.RemoveRange(erp.CariHareketleri.Where(x => x.SirketKodu == siparis.SirketKodu && x.No == siparis.No));
+                erp.CariHareketFisleri.RemoveRange(erp.CariHareketFisleri.Where(x => x.SirketKodu == siparis.SirketKodu && x.No == siparis.No));
                 erp.SaveChanges();
                 LogYaz($"Sunucu Servisi | Sipariş iptal edildi ve virmanlar silindi. Sipariş No: {siparis.No}, Tarih: {siparis.Tarih:dd.MM.yyyy}", EticaretLogKategori.Uyari, platform, mainData.AktifSirket, mainData.AktifKullanici, mainData);
             }

@@ -48,16 +48,16 @@ namespace SyriNix.EticaretEntegrasyonlari
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                     ServicePointManager.Expect100Continue = true;
 
-                    var client = new HttpClient();
+                    using var client = new HttpClient();
                     client.Timeout = TimeSpan.FromSeconds(60);
-                    var request = new HttpRequestMessage(HttpMethod.Get, url);
+                    using var request = new HttpRequestMessage(HttpMethod.Get, url);
                     request.Headers.Add("User-Agent", PazaryeriHepsiBuradaUserName);
                     // Basic auth is built from the merchant id and password, while the user name
                     // goes only into User-Agent; swapping these fields changes which credential
                     // the server checks.
                     request.Headers.Add("Authorization", $"Basic {EticaretUtility.EncodeToBase64(PazaryeriHepsiBuradaMerchantid + ":" + PazaryeriHepsiBuradaUserPass)}");
 
-                    var response = await client.SendAsync(request);
+                    using var response = await client.SendAsync(request);
                     var jsonString = await response.Content.ReadAsStringAsync();
 
                     if (!response.IsSuccessStatusCode || string.IsNullOrWhiteSpace(jsonString))
@@ -177,13 +177,13 @@ namespace SyriNix.EticaretEntegrasyonlari
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                     ServicePointManager.Expect100Continue = true;
 
-                    var client = new HttpClient();
+                    using var client = new HttpClient();
                     client.Timeout = TimeSpan.FromSeconds(60);
-                    var request = new HttpRequestMessage(HttpMethod.Get, url);
+                    using var request = new HttpRequestMessage(HttpMethod.Get, url);
                     request.Headers.Add("User-Agent", PazaryeriHepsiBuradaUserName);
                     request.Headers.Add("Authorization", $"Basic {EticaretUtility.EncodeToBase64(PazaryeriHepsiBuradaMerchantid + ":" + PazaryeriHepsiBuradaUserPass)}");
 
-                    var response = await client.SendAsync(request);
+                    using var response = await client.SendAsync(request);
                     var jsonString = await response.Content.ReadAsStringAsync();
 
                     if (!response.IsSuccessStatusCode || string.IsNullOrWhiteSpace(jsonString))
@@ -480,8 +480,8 @@ namespace SyriNix.EticaretEntegrasyonlari
                                         foreach (var detay in siparisDetaylari)
                                             detay.GirisCikisKodu = 0;
 
-                                        var cariHareketleri = erp.CariHareketleri.Where(x => x.No == sipariserp.No);
-                                        var cariFisleri = erp.CariHareketFisleri.Where(x => x.No == sipariserp.No);
+                                        var cariHareketleri = erp.CariHareketleri.Where(x => x.SirketKodu == sipariserp.SirketKodu && x.No == sipariserp.No);
+                                        var cariFisleri = erp.CariHareketFisleri.Where(x => x.SirketKodu == sipariserp.SirketKodu && x.No == sipariserp.No);
                                         erp.CariHareketleri.RemoveRange(cariHareketleri);
                                         erp.CariHareketFisleri.RemoveRange(cariFisleri);
                                         // The current-account movements are removed by the old

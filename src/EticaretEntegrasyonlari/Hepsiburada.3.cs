@@ -27,8 +27,10 @@ namespace SyriNix.EticaretEntegrasyonlari
             using (Erp_EntitiyEntities erp = MainData.SirketErpEntity)
             {
                 // One try covers the whole batch. The first exception stops every remaining
-                // package. Rows saved by earlier SaveChanges calls stay in the database, including
-                // a half-built order whose lines failed.
+                // package. Rows saved by earlier SaveChanges calls stay in the database, but the
+                // header and lines of an order whose lines failed are removed in the catch, so the
+                // next run imports that order again.
+                Siparisler yarimSiparis = null;
                 try
                 {
                     var Ambar = erp.MalzemeAmbarlari.Where(x => x.SirketKodu == SirketNo && x.AmbarKodu == "0").FirstOrDefault();
@@ -200,18 +202,15 @@ namespace SyriNix.EticaretEntegrasyonlari
                             sipkontrol.GerceklesmeDurumu = 0;
                             sipkontrol.GizliBelge = false;
                             sipkontrol.CariSubeId = subeGonderim.CariSubeId;
-                            sipkontrol.AmbarId = Ambar.ID;
+                            sipkontrol.AmbarId = Ambar?.ID;
                             sipkontrol.BelgeNo = belgeNo;
                             sipkontrol.BolumKodu = "0";
                             sipkontrol.PlasiyerId = 0;
                             sipkontrol.GizliBelge = false;
                             try
                             {
-                                // The API total is formatted and reparsed with a comma as the
-                                // decimal mark, so this parse depends on the process culture. On
-                                // failure Brut keeps its default, which is harmless because the
-                                // totals are overwritten later.
-                                sipkontrol.Brut = Convert.ToDecimal(order.totalPrice.ToString().Replace(".", ","));
+                                // The API total is provisional: the totals are overwritten later.
+                                sipkontrol.Brut = Convert.ToDecimal(order.totalPrice);
                             }
                             catch { }
                             sipkontrol.CariId = mevcutCari.CariId;
@@ -243,6 +242,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                             sipkontrol.PazarYeriId = siparisNo;
                             erp.Siparisler.Add(sipkontrol);
                             erp.SaveChanges();
+                            yarimSiparis = sipkontrol;
 
                             decimal ToplamNet = 0;
                             decimal ToplamGenelTutar = 0;
@@ -478,7 +478,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                         {
                                             // The literal is parsed with the process culture and
                                             // assumes a comma decimal separator.
-                                            detay.BrmFiyati = decimal.Parse("0,001");
+                                            detay.BrmFiyati = 0.001m;
                                             detay.Brut = detay.BrmFiyati * detay.Miktar;
                                             detay.EkKdv = 0;
                                             detay.KdvOran = KdvOran;
@@ -603,16 +603,15 @@ namespace SyriNix.EticaretEntegrasyonlari
                             }
                             if (Kargobedeli > 0)
                             {
-                                // The fee is treated as including a fixed 20% VAT, matching the
-                                // rate given to a newly created shipping product. For example, 24
-                                // splits into 20 net and 4 VAT.
+                                // The fee includes VAT at the shipping product's rate, 20% for a
+                                // newly created one. For example, 24 splits into 20 net and 4 VAT.
                                 decimal KargobedeliHaric = Kargobedeli / 1.2m;
                                 SiparisDetaylari detay = new SiparisDetaylari();
                                 detay.SiparisId = sipkontrol.SiparisId;
                                 // The shipping product is looked up by the code configured on the
                                 // active company and is created on first use. An existing product
-                                // keeps its own Kdv, which is then used as the line rate while the
-                                // split above stays at 20%.
+                                // keeps its own Kdv, which is used for the split and as the line
+                                // rate.
                                 Malzeme kargomalzeme = erp.Malzemeler.Where(m => m.SirketKodu == SirketNo && m.Kodu == MainData.AktifSirket.EticaretPazaryeriKargoMalzemeKodu).FirstOrDefault();
                                 if (kargomalzeme == null)
                                 {
@@ -652,6 +651,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                     erp.Malzemeler.Add(kargomalzeme);
                                     erp.SaveChanges();
                                 }
+                                KargobedeliHaric = EticaretUtility.KdvAyirNetGetir(Kargobedeli, kargomalzeme.Kdv ?? Kargokodu);
                                 detay.MalzemeId = kargomalzeme.MalzemeId;
                                 detay.Brm = kargomalzeme.Brm1;
                                 detay.Aciklama = "KARGO BEDELİ";
@@ -709,6 +709,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                             sipkontrol.Kdv = ToplamKdv;
                             sipkontrol.Brut = ToplamNet;
                             erp.SaveChanges();
+                            yarimSiparis = null;
                             #endregion plan ekleme
                             #region virman(eticaret depoya çıkış) kaydetme
 
@@ -739,6 +740,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                     var mesaj = "Sunucu Servisi |  Sipariş Erpye Kaydetme Hatası." +
                                 "Hata Detayı:" + ex.ToString();
                     EticaretUtility.LogYaz(mesaj, EticaretLogKategori.Hata, EticaretPlatformu.Hepsiburada, MainData.AktifSirket, MainData.AktifKullanici, MainData);
+                    EticaretUtility.YarimSiparisSil(erp, yarimSiparis);
                 }
             }
         }

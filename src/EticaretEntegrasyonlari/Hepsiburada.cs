@@ -15,8 +15,8 @@ namespace SyriNix.EticaretEntegrasyonlari
         /// Imports each marketplace order once into the ERP. It creates or reuses the customer,
         /// delivery branch and products, writes the order header, writes one detail line per item
         /// (several for bundles), then fills in the header totals. All work shares one context. Any
-        /// exception stops the rest of the batch after it is logged, and orders already saved stay
-        /// saved.
+        /// exception stops the rest of the batch after it is logged; orders already saved stay saved,
+        /// and the failing order's header and lines are removed so that the next run imports it again.
         /// </summary>
         private void TumSiparisleriKaydet(List<OrderStatusRoot> hepsiburadaSiparisler)
         {
@@ -29,10 +29,12 @@ namespace SyriNix.EticaretEntegrasyonlari
             DateTime bugun = DateTime.Now;
             using (Erp_EntitiyEntities _context = MainData.SirketErpEntity)
             {
+                // The header saved for the order in hand until its totals are saved.
+                Siparisler yarimSiparis = null;
                 try
                 {
-                    // Warehouse code "0" is the shipping point. It may be null: detail lines check
-                    // it, but the header reads its ID directly.
+                    // Warehouse code "0" is the shipping point. It may be null: the header and the
+                    // detail lines check it.
                     MalzemeAmbarlari hepsiburadaSevkYeri = _context.MalzemeAmbarlari.Where(x => x.SirketKodu == SirketNo && x.AmbarKodu == "0").FirstOrDefault();
                     // Orders are processed oldest first, so customers and products are created in
                     // the same order the sales happened.
@@ -220,7 +222,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                 var.GerceklesmeDurumu = 0;
                                 var.GizliBelge = false;
                                 var.CariSubeId = oncekiCariSevkAdresi.CariSubeId;
-                                var.AmbarId = hepsiburadaSevkYeri.ID;
+                                var.AmbarId = hepsiburadaSevkYeri?.ID;
                                 var.BelgeNo = ciceksepetiBelgeno;
                                 var.BolumKodu = "0";
                                 var.PlasiyerId = 0;
@@ -261,6 +263,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                 var.PazarYeriId = siparisNumarasi;
                                 _context.Siparisler.Add(var);
                                 _context.SaveChanges();
+                                yarimSiparis = var;
                            
                             #endregion
                             #region Sipariş Detayları
@@ -511,7 +514,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                         else
                                         {
                                             // Alt kalemler için 0 fiyat
-                                            SiparisDetay1.BrmFiyati = decimal.Parse("0,001");
+                                            SiparisDetay1.BrmFiyati = 0.001m;
                                             SiparisDetay1.Brut = SiparisDetay1.BrmFiyati * SiparisDetay1.Miktar;
                                             SiparisDetay1.EkKdv = 0;
                                             SiparisDetay1.KdvOran = MalzemeKdvAyiklamaDegeri;
@@ -647,6 +650,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                             var.Kdv = toplamkdv;
                             var.Brut = toplamnet;
                             _context.SaveChanges();
+                            yarimSiparis = null;
 
                             // A non-null result from the transfer utility is logged as
                             // information.
@@ -668,6 +672,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                     // are skipped until the next run.
                     string ex1 = "Sunucu Servisi |  Sipariş Erpye Kaydetme Hatası.Hata Detayı:" + ex.ToString();
                     EticaretUtility.LogYaz(ex1, EticaretLogKategori.Hata, EticaretPlatformu.Hepsiburada, MainData.AktifSirket, MainData.AktifKullanici, MainData);
+                    EticaretUtility.YarimSiparisSil(_context, yarimSiparis);
                 }
             }
         }

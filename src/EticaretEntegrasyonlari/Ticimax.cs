@@ -113,7 +113,8 @@ namespace SyriNix.EticaretEntegrasyonlari
         /// customer, the delivery branch and the products, then adds the order lines, the cargo
         /// line and the transfer records. For orders already imported, only cancellation (Durum 8)
         /// is applied. Saves happen many times per order, so a failure partway through can leave a
-        /// customer, branch, product or header saved without the rest.
+        /// customer, branch or product saved without the rest; the order's header and lines are
+        /// removed then, so that the next run imports the order again.
         /// </summary>
         private void SiparisleriErpKaydet(List<WebSiparis> siparisler)
         {
@@ -124,6 +125,8 @@ namespace SyriNix.EticaretEntegrasyonlari
 
             using (Erp_EntitiyEntities erp = MainData.SirketErpEntity)
             {
+                // The new header of the order in hand until its totals are saved.
+                Siparisler yarimSiparis = null;
                 try
                 {
                     MalzemeAmbarlari ambar = erp.MalzemeAmbarlari.FirstOrDefault(x => x.SirketKodu == MainData.AktifSirket.SirketKodu);
@@ -294,10 +297,9 @@ namespace SyriNix.EticaretEntegrasyonlari
                             }
 
 
-							// ambar comes from FirstOrDefault, and dereferencing it here throws
-							// when the company has no warehouse row. The later null checks on
-							// ambar are therefore never reached with null.
-							sipariserp.AmbarId = ambar.ID ;
+							// ambar comes from FirstOrDefault and is null when the company has no
+							// warehouse row, as the later checks on ambar expect.
+							sipariserp.AmbarId = ambar?.ID ;
 							sipariserp.BelgeNo = siparis.SiparisKaynagi + ":" + siparis.SiparisNo;
                             sipariserp.BolumKodu = "0";
                             sipariserp.PlasiyerId = carierp.PlasiyerId ?? 0;
@@ -354,6 +356,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                             }
 
                             erp.Siparisler.Add(sipariserp);
+                            yarimSiparis = sipariserp;
 
                             decimal toplammiktar = 0;
                             decimal toplamtutar = 0;
@@ -367,14 +370,14 @@ namespace SyriNix.EticaretEntegrasyonlari
 
 
                                 // Each line triggers a separate product-service call by product
-                                // card ID. urun[0].Varyasyonlar[0] throws when that call returns
-                                // null or an empty list, and the whole batch then stops. Only the
-                                // first variant's stock code is used, even for multi-variant
-                                // products.
+                                // card ID. The line's stock code is that of the variant with its
+                                // barcode, or of the product's only variant; a product no longer
+                                // in the shop gives none.
                                 List<UrunKarti> urun = GetTicimaxUrunler(0, int.Parse(ticimax.UrunKartiID.ToString()));
                                 Malzeme malzeme = null;
                                 string barkod = ticimax.Barkod?.Trim() ?? "";
-                                string stokKodu = urun[0].Varyasyonlar[0].StokKodu;
+                                var varyasyonlar = urun?.FirstOrDefault()?.Varyasyonlar ?? new SyriNix.TicimaxUrunService.Varyasyon[0];
+                                string stokKodu = (varyasyonlar.FirstOrDefault(v => barkod != "" && v.Barkod?.Trim() == barkod) ?? (varyasyonlar.Length == 1 ? varyasyonlar[0] : null))?.StokKodu;
                                 var aciklama2 = ticimax.UrunAdi;
                                 var urunid = ticimax.UrunKartiID.ToString();
                                 var kdvorani = decimal.Parse(ticimax.KdvOrani.ToString() ?? "0");
@@ -384,13 +387,13 @@ namespace SyriNix.EticaretEntegrasyonlari
                                 // barcode or the e-commerce barcode equal to the stock code; then
                                 // the same with the barcode; then the barcode table, where only
                                 // active products count. A product is created only when all three
-                                // miss.
+                                // miss. An empty barcode matches nothing.
                                 if (malzeme == null && !String.IsNullOrWhiteSpace(stokKodu))
                                 {
-                                    malzeme = erp.Malzemeler.FirstOrDefault(x => (x.Kodu == barkod || x.EticaretBarkod1 == stokKodu) && x.SirketKodu == MainData.AktifSirket.SirketKodu);
+                                    malzeme = erp.Malzemeler.FirstOrDefault(x => (barkod != "" && x.Kodu == barkod || x.EticaretBarkod1 == stokKodu) && x.SirketKodu == MainData.AktifSirket.SirketKodu);
                                 }
 
-                                if (malzeme == null)
+                                if (malzeme == null && barkod != "")
                                 {
                                     malzeme = erp.Malzemeler.FirstOrDefault(x => (x.Kodu == barkod || x.EticaretBarkod1 == barkod) && x.SirketKodu == MainData.AktifSirket.SirketKodu);
                                 }
@@ -398,7 +401,7 @@ namespace SyriNix.EticaretEntegrasyonlari
 
 
 
-                                if (malzeme == null)
+                                if (malzeme == null && barkod != "")
                                 {
                                     MalzemeBarkodlari malzemebarkodu = erp.MalzemeBarkodlari.FirstOrDefault(x => x.Barkod == barkod && x.SirketKodu == MainData.AktifSirket.SirketKodu);
                                     if (malzemebarkodu != null)
@@ -732,11 +735,9 @@ namespace SyriNix.EticaretEntegrasyonlari
                             decimal kargotutari = 0;
                             try
                             {
-                                // Dots are swapped for commas before parsing, which yields the
-                                // right value only under a culture that uses the comma as its
-                                // decimal separator. Any parse failure leaves the fee at 0, and
-                                // then no cargo line is written.
-                                kargotutari = Convert.ToDecimal(siparis.KargoTutari.ToString().Replace('.', ','));
+                                // Any conversion failure leaves the fee at 0, and then no cargo
+                                // line is written.
+                                kargotutari = Convert.ToDecimal(siparis.KargoTutari);
                             }
                             catch
                             {
@@ -744,11 +745,9 @@ namespace SyriNix.EticaretEntegrasyonlari
                             }
                             if (kargotutari > 0)
                             {
-                                // The cargo fee is treated as gross and split back to net by
-                                // dividing by 1.2 (the decimal built as 12 with scale 1). For a
-                                // fee of 60, net is 50 and the tax line gets the remaining 10. The
-                                // divisor does not follow KARGO_KDV_ORANI or an existing cargo
-                                // item's Kdv, so both must be changed together to stay consistent.
+                                // The cargo fee is treated as gross and split back to net at the
+                                // cargo item's Kdv, KARGO_KDV_ORANI for a new one. For a fee of 60
+                                // at 20%, net is 50 and the tax line gets the remaining 10.
                                 var kdvlikarg = kargotutari / new decimal(12, 0, 0, false, 1);
                                 SiparisDetaylari detay = new SiparisDetaylari();
                                 detay.SiparisId = sipariserp.SiparisId;
@@ -791,6 +790,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                     erp.Malzemeler.Add(kargo);
                                     erp.SaveChanges();
                                 }
+                                kdvlikarg = EticaretUtility.KdvAyirNetGetir(kargotutari, kargo.Kdv ?? KARGO_KDV_ORANI);
                                 detay.MalzemeId = kargo.MalzemeId;
                                 detay.Brm = kargo.Brm1;
                                 detay.Aciklama = "KARGO BEDELİ";
@@ -859,6 +859,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                             sipariserp.Brut = toplammiktar;
                             sipariserp.DovizGenelToplam = toplamtutar;
                             erp.SaveChanges();
+                            yarimSiparis = null;
                             //Virman
                             string logki = EticaretUtility.EticaretSiparisVirmanOlustur(sipariserp.No, EticaretPlatformu.Ticimax, MainData.AktifSirket, MainData.AktifKullanici, MainData);
                             if (logki != null)
@@ -891,8 +892,8 @@ namespace SyriNix.EticaretEntegrasyonlari
                                     {
                                         sdetay.GirisCikisKodu = 0;
                                     }
-                                    var virmanlariCari = erp.CariHareketleri.Where(x => x.No == sipariserp.No);
-                                    var virmanlariStok = erp.CariHareketFisleri.Where(x => x.No == sipariserp.No);
+                                    var virmanlariCari = erp.CariHareketleri.Where(x => x.SirketKodu == sipariserp.SirketKodu && x.No == sipariserp.No);
+                                    var virmanlariStok = erp.CariHareketFisleri.Where(x => x.SirketKodu == sipariserp.SirketKodu && x.No == sipariserp.No);
 
                                     erp.CariHareketleri.RemoveRange(virmanlariCari);
                                     erp.CariHareketFisleri.RemoveRange(virmanlariStok);
@@ -917,6 +918,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                 {
                     var log = " Sunucu Servisi |  Sipariş Erpye Kaydetme Hatası.Hata Detayı:" + exception.ToString();
                     EticaretUtility.LogYaz(log, EticaretLogKategori.Hata, EticaretPlatformu.Ticimax, MainData.AktifSirket, MainData.AktifKullanici, MainData);
+                    EticaretUtility.YarimSiparisSil(erp, yarimSiparis);
                 }
             }
 
@@ -953,10 +955,12 @@ namespace SyriNix.EticaretEntegrasyonlari
                 {
 
                     var liste = client.SelectUrun(_ticimaxuyekodu, filtre, sayfalama).ToList();
+                    client.Close();
                     return liste;
                 }
                 catch (Exception exception)
                 {
+                    client.Abort();
                     var log = "Sunucu Servisi | Ticimax Bağlantısı Yapılamadı! Hata: " + exception.Message;
                     EticaretUtility.LogYaz(log, EticaretLogKategori.Hata, EticaretPlatformu.Ticimax, MainData.AktifSirket, MainData.AktifKullanici, MainData);
                     return null;
@@ -1014,7 +1018,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                         foreach (SyriNix.TicimaxUrunService.Varyasyon variant in product.Varyasyonlar)
                         {
                             string StokKodu = variant.StokKodu;
-                            string Malzemebarkodu = variant.Barkod;
+                            string Malzemebarkodu = variant.Barkod ?? "";
 
                             var urunadi = product.UrunAdi;
 
@@ -1040,8 +1044,8 @@ namespace SyriNix.EticaretEntegrasyonlari
 
                             // A barcode match overrides a stock code match found just above. A
                             // product whose code matches one item but whose barcode belongs to
-                            // another is therefore written onto the barcode's item. A null barcode
-                            // passes this check and throws at the Length check further down.
+                            // another is therefore written onto the barcode's item. A missing
+                            // barcode counts as empty and matches nothing.
                             if (Malzemebarkodu != "")
                             {
                                 MalzemeBarkodlari barkoddb = erp.MalzemeBarkodlari.FirstOrDefault(b => b.SirketKodu == MainData.AktifSirket.SirketKodu && b.Barkod == Malzemebarkodu);
@@ -1051,7 +1055,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                 }
 
                             }
-                            if (malzeme == null)
+                            if (malzeme == null && Malzemebarkodu != "")
                             {
                                 malzeme = erp.Malzemeler.FirstOrDefault(m => m.SirketKodu == MainData.AktifSirket.SirketKodu && m.EticaretBarkod1 == Malzemebarkodu.ToString());
                             }
@@ -1064,9 +1068,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                 malzeme.Adi = urunadi;
                                 malzeme.Marka = product.Marka;
                                 malzeme.SirketKodu = MainData.AktifSirket.SirketKodu;
-                                // The tax rate is parsed after swapping dots for commas, so this
-                                // relies on a comma decimal culture.
-                                malzeme.Kdv = Convert.ToDecimal(variant.KdvOrani.ToString().Replace(".", ","));
+                                malzeme.Kdv = Convert.ToDecimal(variant.KdvOrani);
                                 malzeme.AlisKdv = malzeme.Kdv;
                                 malzeme.Turu = 0;
                                 malzeme.Brm1BrutKg = 0;
@@ -1256,9 +1258,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                 }
                                 else
                                 {
-                                    // This lookup filters by code alone, not by company code,
-                                    // unlike the other product lookups in this class.
-                                    Malzeme malzeme2 = erp.Malzemeler.Where(x => x.Kodu == varyasyon.StokKodu).FirstOrDefault();
+                                    Malzeme malzeme2 = erp.Malzemeler.Where(x => x.Kodu == varyasyon.StokKodu && x.SirketKodu == MainData.AktifSirket.SirketKodu).FirstOrDefault();
                                     if(malzeme2 != null)
                                     {
                                         malzeme2.EkAlan4 = varyasyon.StokSayisi.ToString();

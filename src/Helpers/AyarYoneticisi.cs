@@ -14,6 +14,8 @@ namespace SyriNix.Helpers
         private readonly string _ayarDosyaYolu;
         private EticaretServisAyarlari _ayarlar;
         private DateTime _sonOkunmaZamani;
+        // True while the file on disk fails to load, so the defaults in memory never replace it.
+        private bool _dosyaOkunamadi;
 
         public AyarYoneticisi(string servisAdi)
         {
@@ -40,6 +42,7 @@ namespace SyriNix.Helpers
                     // If the file holds the JSON literal null, _ayarlar becomes null and later
                     // lookups fail inside their own catch blocks.
                     _ayarlar = JsonConvert.DeserializeObject<EticaretServisAyarlari>(json);
+                    _dosyaOkunamadi = false;
                     // The local clock time of this read is the mark YenidenYukle compares the
                     // file's last write time against.
                     _sonOkunmaZamani = DateTime.Now;
@@ -65,11 +68,12 @@ namespace SyriNix.Helpers
             {
                 // Hata durumunda varsayılan ayarları kullan
                 _ayarlar = new EticaretServisAyarlari();
+                _dosyaOkunamadi = true;
                 
                 // Hata detaylarını log'a yaz
                 string logDosyasi = Path.Combine(Path.GetDirectoryName(_ayarDosyaYolu), "ayar_hata.log");
                 // Any read or parse error falls back to defaults in memory only, and the bad file
-                // is left in place.
+                // is left in place until it loads again.
                 File.AppendAllText(logDosyasi, $"[{DateTime.Now:yyyy-MM-dd HH:mm:ss}] Ayar yükleme hatası: {ex.Message}\n");
                 File.AppendAllText(logDosyasi, $"[{DateTime.Now:yyyy-MM-dd HH:mm:ss}] Inner Exception: {ex.InnerException?.Message}\n");
                 File.AppendAllText(logDosyasi, $"[{DateTime.Now:yyyy-MM-dd HH:mm:ss}] Stack Trace: {ex.StackTrace}\n\n");
@@ -142,8 +146,9 @@ namespace SyriNix.Helpers
                     };
                     _ayarlar.Sirketler.Add(sirket);
                     // The new entry is saved to disk so it shows up in the file where it can be
-                    // switched off.
-                    Kaydet();
+                    // switched off, unless the file failed to load and would be overwritten.
+                    if (!_dosyaOkunamadi)
+                        Kaydet();
                     
                     // Yeni şirket oluşturma log'u
                     string logDosyasi = Path.Combine(Path.GetDirectoryName(_ayarDosyaYolu), "ayar_yeni_sirket.log");

@@ -94,6 +94,9 @@ namespace SyriNix.Helpers
             {
                 // A null sirket throws at the first check and again here, escaping the catch.
                 EticaretUtility.LogYazHam($"Şirket {sirket.SirketKodu} ERP Entity oluşturma hatası: {ex.Message}");
+                // A company with its own database never falls back to the central one.
+                if (sirket.DatabaseAyri == true)
+                    throw;
                 // Hata durumunda basit context dön
                 return new Erp_EntitiyEntities();
             }

@@ -63,9 +63,9 @@ namespace SyriNix.Helpers
             catch (Exception ex)
             {
                 EticaretUtility.LogYazHam("SqlConfigHelper.YenidenYukle() Hatası: " + ex.Message);
-                // On failure the cache empties but _cacheZamani stays as it was, so no retry
-                // happens before the ten minutes run out.
-                _sirketlerCache = new List<Sirketler>();
+                // On failure the last list is kept and _cacheZamani stays as it was, so the next
+                // lookup tries again.
+                _sirketlerCache = _sirketlerCache ?? new List<Sirketler>();
             }
         }
 
@@ -205,7 +205,9 @@ namespace SyriNix.Helpers
             }
             catch (Exception ex)
             {
+                // The context would stay on the central database, so the caller gets the error.
                 EticaretUtility.LogYazHam($"SetErpConnectionStringFromConfig hatası: {ex.Message}");
+                throw;
             }
         }
 
