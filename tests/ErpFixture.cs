@@ -38,6 +38,7 @@ namespace SyriNix.Tests
   <connectionStrings>
     <add name=""Erp_EntitiyEntities"" connectionString=""Data Source={MerkezDb};BusyTimeout=30000"" providerName=""System.Data.SQLite"" />
     <add name=""ERP_FIRMA2"" connectionString=""metadata=res://*/ErpEntityModel.csdl|res://*/ErpEntityModel.ssdl|res://*/ErpEntityModel.msl;provider=System.Data.SQLite.EF6;provider connection string='Data Source={FirmaDb}'"" providerName=""System.Data.EntityClient"" />
+    <add name=""ERP_DUZ"" connectionString=""Data Source={Path.Combine(Dizin, "duz.db")}"" providerName=""System.Data.SQLite"" />
   </connectionStrings>
   <appSettings>
     <add key=""TrendyolApiUrl"" value=""{Adres}"" />

@@ -76,6 +76,11 @@ namespace SyriNix.Tests
         {
             StandIn();
             var m = Sirket("HB2");
+            using (var erp = m.SirketErpEntity)
+            {
+                erp.CariHareketleri.Add(new CariHareketleri { SirketKodu = "BASKA", No = "HB-P100", Borc = 5 });
+                erp.SaveChanges();
+            }
             await _runner.SiparisleriCekAsync("HB2", CancellationToken.None);
             await new Hepsiburada(m).SiparisleriAl(DateTime.Now.AddDays(-4));
 
@@ -86,7 +91,42 @@ namespace SyriNix.Tests
                 Assert.Equal(1, iptal.Durumu);
                 Assert.NotEqual("P100", iptal.PazarYeriId);
                 Assert.All(erp.SiparisDetaylari.Where(d => d.SiparisId == iptal.SiparisId).ToList(), d => Assert.Equal(0, d.GirisCikisKodu));
-                Assert.False(erp.CariHareketleri.Any(h => h.No == "HB-P100"));
+                Assert.Equal("BASKA", erp.CariHareketleri.Single(h => h.No == "HB-P100").SirketKodu);
+            }
+        }
+
+        [Fact]
+        public async Task SiparisleriAl_SatiriKaydedilemeyenSiparisBaslikBirakmazAmbarsizSirketteSonrakiCalismadaGelir()
+        {
+            var standIn = StandIn();
+            standIn.Hepsiburada.Iptaller.Clear();
+            var paketKalemi = standIn.Hepsiburada.Paketler[0].items[0];
+            var detayKalemi = standIn.Hepsiburada.SiparisDetaylari[0].items[0];
+            var fiyat = paketKalemi.price;
+            var birimFiyat = detayKalemi.unitPrice;
+            paketKalemi.price = null;
+            detayKalemi.unitPrice = null;
+            var m = Sirket("HB7");
+            using (var erp = m.SirketErpEntity)
+            {
+                erp.MalzemeAmbarlari.RemoveRange(erp.MalzemeAmbarlari.ToList());
+                erp.SaveChanges();
+            }
+            await new Hepsiburada(m).SiparisleriAl(DateTime.Now.AddDays(-4));
+            using (var erp = m.SirketErpEntity)
+                Assert.Empty(erp.Siparisler.ToList());
+
+            paketKalemi.price = fiyat;
+            detayKalemi.unitPrice = birimFiyat;
+            await new Hepsiburada(m).SiparisleriAl(DateTime.Now.AddDays(-4));
+            using (var erp = m.SirketErpEntity)
+            {
+                var paket = erp.Siparisler.Single(s => s.No == "HB-P100");
+                Assert.Equal(264m, paket.GenelToplam);
+                Assert.Equal(2, erp.SiparisDetaylari.Count(d => d.SiparisId == paket.SiparisId));
+                var detay = erp.Siparisler.Single(s => s.No == "HB-P300");
+                Assert.Equal(120m, detay.GenelToplam);
+                Assert.Equal(1, erp.SiparisDetaylari.Count(d => d.SiparisId == detay.SiparisId));
             }
         }
 

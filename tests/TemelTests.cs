@@ -62,6 +62,16 @@ namespace SyriNix.Tests
         }
 
         [Fact]
+        public void Ayar_OkunamayanDosyaYeniSirketleEzilmez()
+        {
+            string yol = AyarDosyasi("AyarBozuk");
+            string yarim = "{\"Sirketler\":[{\"SirketKodu\":\"A\",\"StokGonderimAktif\":false},";
+            File.WriteAllText(yol, yarim);
+            Assert.True(new AyarYoneticisi("AyarBozuk").SirketAyariGetir("B").SiparisCekmeAktif);
+            Assert.Equal(yarim, File.ReadAllText(yol));
+        }
+
+        [Fact]
         public async Task Zamanlayici_HemenSonraSonBaslangictanAralikGecinceCalistirir()
         {
             var zamanlayici = new JobScheduler();
@@ -117,6 +127,14 @@ namespace SyriNix.Tests
             }
             using (var erp = new Erp_EntitiyEntities())
                 Assert.Empty(erp.MalzemeAmbarlari.ToList());
+
+            using (var erp = new Erp_EntitiyEntities())
+            {
+                erp.Sirketler.Add(new Sirketler { SirketKodu = "DUZ", DatabaseAyri = true, DatabaseAdi = "ERP_DUZ" });
+                erp.SaveChanges();
+            }
+            SqlConfigHelper.YenidenYukle();
+            Assert.ThrowsAny<Exception>(() => MainData.GetMainData("DUZ").SirketErpEntity);
         }
 
         [Fact]

@@ -70,6 +70,11 @@ namespace SyriNix.Tests
         {
             var standIn = StandIn();
             var m = Sirket("TY2");
+            using (var erp = m.SirketErpEntity)
+            {
+                erp.CariHareketleri.Add(new CariHareketleri { SirketKodu = "BASKA", No = "TY-700001", Borc = 5 });
+                erp.SaveChanges();
+            }
             await _runner.SiparisleriCekAsync("TY2", CancellationToken.None);
             standIn.Trendyol.Paketler[0].status = "Cancelled";
             await _runner.SiparisleriCekAsync("TY2", CancellationToken.None);
@@ -78,7 +83,7 @@ namespace SyriNix.Tests
             {
                 Assert.Equal(1, erp.Siparisler.Single().Durumu);
                 Assert.All(erp.SiparisDetaylari.ToList(), d => Assert.Equal(0, d.GirisCikisKodu));
-                Assert.Empty(erp.CariHareketleri.ToList());
+                Assert.Equal("BASKA", erp.CariHareketleri.Single().SirketKodu);
             }
         }
 
