@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -71,7 +72,7 @@ namespace SyriNix.Tests
         }
 
         [Fact]
-        public async Task SiparisCekme_SatiriVaryasyonunaEslerBarkodsuzuBaskaMalzemeyeBaglamazDukkandaOlmayaniAlir()
+        public async Task SiparisCekme_SatiriVaryasyonunaEslerBarkodsuzuBaskaMalzemeyeBaglamazDukkandaOlmayaniAlirKargoKulturdenBagimsiz()
         {
             var standIn = _f.StandInBaslat();
             var tisort = standIn.Ticimax.Urunler[0];
@@ -83,6 +84,8 @@ namespace SyriNix.Tests
                 new WebSiparisUrun { UrunKartiID = 300, UrunAdi = "Kupa", KdvOrani = 20, SatisAniSatisFiyat = 50, Adet = 1 },
                 new WebSiparisUrun { UrunKartiID = 999, UrunAdi = "Kaldırılan", Barkod = "8690000000042", KdvOrani = 20, SatisAniSatisFiyat = 10, Adet = 1 }
             };
+            standIn.Ticimax.Siparisler[0].KargoTutari = 30.5;
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
             var m = Sirket("TCX6");
             using (var erp = m.SirketErpEntity)
             {
@@ -100,6 +103,7 @@ namespace SyriNix.Tests
                     .Select(d => erp.Malzemeler.Single(x => x.MalzemeId == d.MalzemeId)).ToList();
                 Assert.Equal(new[] { "TS-L", "KUPA-1", null, "KARGO" }, malzemeler.Select(x => x.Kodu).ToArray());
                 Assert.Equal("8690000000042", malzemeler[2].EticaretBarkod1);
+                Assert.Equal(30.5m, erp.SiparisDetaylari.OrderByDescending(d => d.ID).First().GenelTutar);
             }
         }
 
