@@ -476,8 +476,6 @@ namespace SyriNix.EticaretEntegrasyonlari
                                         }
                                         else
                                         {
-                                            // The literal is parsed with the process culture and
-                                            // assumes a comma decimal separator.
                                             detay.BrmFiyati = 0.001m;
                                             detay.Brut = detay.BrmFiyati * detay.Miktar;
                                             detay.EkKdv = 0;
