@@ -15,11 +15,11 @@ namespace SyriNix.EticaretEntegrasyonlari
         {
             // The value 1 serves as exchange rate, unit multiplier and shipping quantity
             // throughout.
-            int aktifuluke = 1;
+            int DOVIZ_KURU_TL = 1;
             // This is the percentage base used to turn a VAT rate into a factor.
-            int kdvOran = 100;
+            int YUZDE = 100;
             // This is the VAT rate given to a newly created shipping product.
-            int Kargokodu = 20;
+            int KARGO_KDV_ORANI = 20;
            
             DateTime bugun = DateTime.Now;
             // The context is disposed when the batch ends, so entities loaded here must not be
@@ -41,13 +41,13 @@ namespace SyriNix.EticaretEntegrasyonlari
                     {
                         // The part of the e-mail before the first underscore is used as the order
                         // reference in BelgeNo and in the tracking description.
-                        var plt = order.email.Split('_')[0].ToString();
+                        var siparisKodu = order.email.Split('_')[0];
                         var siparisNo = order.packageNumber.ToString();
-                        var belgeNo = "Hepsiburada:" + plt;
+                        var belgeNo = "Hepsiburada:" + siparisKodu;
                         // A package is imported only once. It is matched on its package number
                         // with PazarYeriTipi 2. When a match exists, everything down to the
                         // tracking update below is skipped.
-                        var sipkontrol = erp.Siparisler.Where(s => s.SirketKodu == SirketNo && s.PazarYeriId == siparisNo && s.PazarYeriTipi == 2).FirstOrDefault();
+                        var sipkontrol = erp.Siparisler.Where(s => s.SirketKodu == SirketNo && s.PazarYeriId == siparisNo && s.PazarYeriTipi == (int)EticaretPlatformu.Hepsiburada).FirstOrDefault();
                         if (sipkontrol == null)
                         {
                             string Carikodu = "HB-" + order.customerId.ToString();
@@ -104,7 +104,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                         // are dropped. "Ali Veli Can Demir" becomes "Ali Veli" and
                                         // "Demir". A single word fills both fields. A null name
                                         // throws and is caught below.
-                                        var adsoyad = order.customerName.Split(System.Convert.ToChar(" "));
+                                        var adsoyad = order.customerName.Split(' ');
                                         if (adsoyad.Count() > 2)
                                         {
                                             mevcutCari.SahisAdi = adsoyad[0] + " " + adsoyad[1];
@@ -193,7 +193,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                 EticaretUtility.LogYaz(mesaj, EticaretLogKategori.Bilgilendirme, EticaretPlatformu.Hepsiburada, MainData.AktifSirket, MainData.AktifKullanici, MainData);
 
                             }
-                            #region plan ekleme
+                            #region sipariş ekleme
 
                             // The order header is saved before its lines so that SiparisId exists
                             // for them. Its amounts are provisional here and are replaced by the
@@ -229,7 +229,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                             sipkontrol.MiktarBrutKg = 0;
                             sipkontrol.MiktarNetKg = 0;
                             sipkontrol.MiktarHacimDs = 0;
-                            sipkontrol.DovizKuru = aktifuluke;
+                            sipkontrol.DovizKuru = DOVIZ_KURU_TL;
                             sipkontrol.DovizTuru = 1;
                             sipkontrol.DovizGenelToplam = sipkontrol.GenelToplam;
                             sipkontrol.MobilSiparis = false;
@@ -238,7 +238,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                             sipkontrol.EklemeZamani = bugun;
                             sipkontrol.EkleyenKullaniciAdiSoyadi = "Hepsiburada Entegrasyon";
                             sipkontrol.EkleyenKullaniciId = 0;
-                            sipkontrol.PazarYeriTipi = 2;
+                            sipkontrol.PazarYeriTipi = (int)EticaretPlatformu.Hepsiburada;
                             sipkontrol.PazarYeriId = siparisNo;
                             erp.Siparisler.Add(sipkontrol);
                             erp.SaveChanges();
@@ -288,16 +288,16 @@ namespace SyriNix.EticaretEntegrasyonlari
                                     malzeme.EkleyenKullaniciAdiSoyadi = "Hepsiburada Entegrasyon";
                                     malzeme.EkVergiOrani = 0;
                                     malzeme.EkVergiOraniAlis = 0;
-                                    malzeme.Brm2Carpan = aktifuluke;
+                                    malzeme.Brm2Carpan = DOVIZ_KURU_TL;
                                     malzeme.Brm2Hacim = 0;
                                     malzeme.Brm2NetKg = 0;
                                     malzeme.Brm3 = "";
                                     malzeme.Brm2 = "";
                                     malzeme.Brm3BrutKg = 0;
-                                    malzeme.Brm3Carpan = aktifuluke;
+                                    malzeme.Brm3Carpan = DOVIZ_KURU_TL;
                                     malzeme.Brm3Hacim = 0;
                                     malzeme.Brm3NetKg = 0;
-                                    malzeme.Brm4Carpan = aktifuluke;
+                                    malzeme.Brm4Carpan = DOVIZ_KURU_TL;
                                     malzeme.Brm4Hacim = 0;
                                     malzeme.Brm4NetKg = 0;
                                     malzeme.Brm1BrutKg = 0;
@@ -311,7 +311,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                     malzeme.PazarYeriHepsiBuradaSku = hbSku;
                                     malzeme.PazarYeriGonderHepsiburada = true;
                                     malzeme.EkAlan2 = "0";
-                                    malzeme.Ozelkod2 = "Hepsiburada Satışta".ToString();
+                                    malzeme.Ozelkod2 = HepsiburadaUrunDurumu.Satista;
                                     erp.Malzemeler.Add(malzeme);
                                     erp.SaveChanges();
                                     // The barcode row is added so that the barcode-table lookup
@@ -357,7 +357,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                 {
                                     malzeme.PazarYeriHepsiBuradaSku = hbSku;
                                 }
-                                malzeme.Ozelkod2 = "Hepsiburada Satışta".ToString();
+                                malzeme.Ozelkod2 = HepsiburadaUrunDurumu.Satista;
                                 erp.SaveChanges();
 
                                 int KdvOran = 0;
@@ -433,7 +433,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                         detay.GerceklesenAnaMiktar = 0;
                                         detay.GirisCikisKodu = -1;
                                         detay.Masraf = 0;
-                                        detay.BrmCarpani = aktifuluke;
+                                        detay.BrmCarpani = DOVIZ_KURU_TL;
                                         detay.BrmSira = 1;
                                         detay.BolumKodu = sipkontrol.BolumKodu;
                                         if (malzeme != null)
@@ -469,7 +469,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                             // The net is scaled up by (100 + rate) / 100 to get
                                             // the gross. At a 20% rate, 100 becomes 120, which
                                             // leaves 20 VAT on the next line.
-                                            detay.GenelTutar = (BrmFiyat * detay.Miktar) * ((kdvOran + detay.KdvOran) / kdvOran);
+                                            detay.GenelTutar = (BrmFiyat * detay.Miktar) * ((YUZDE + detay.KdvOran) / YUZDE);
                                             detay.Net = (BrmFiyat * detay.Miktar);
 
                                             detay.Kdv = detay.GenelTutar.Value - detay.Net.Value;
@@ -480,7 +480,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                             detay.Brut = detay.BrmFiyati * detay.Miktar;
                                             detay.EkKdv = 0;
                                             detay.KdvOran = KdvOran;
-                                            detay.Isk1 = kdvOran;
+                                            detay.Isk1 = YUZDE;
                                             detay.Isk1Tutar = detay.BrmFiyati * detay.Miktar;
                                             detay.IskTutari = detay.BrmFiyati * detay.Miktar;
                                             detay.Isk2 = 0;
@@ -495,7 +495,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                         detay.SirketKodu = sipkontrol.SirketKodu;
                                         detay.Turu = 2;
                                         detay.DovizTuru = 1;
-                                        detay.DovizKuru = aktifuluke;
+                                        detay.DovizKuru = DOVIZ_KURU_TL;
                                         detay.DovizBirimFiyat = detay.BrmFiyati;
                                         detay.DovizGenelTutar = detay.GenelTutar;
                                         erp.SiparisDetaylari.Add(detay);
@@ -551,13 +551,13 @@ namespace SyriNix.EticaretEntegrasyonlari
                                     // price.amount is taken as a VAT-inclusive unit price. For
                                     // example, 120 at 20% gives a net unit price of 100.
                                     decimal fiyat = EticaretUtility.KdvAyirNetGetir(Convert.ToDecimal(item.price.amount), KdvOran);
-                                    detay.BrmCarpani = aktifuluke;
+                                    detay.BrmCarpani = DOVIZ_KURU_TL;
                                     detay.BrmFiyati = fiyat;
                                     detay.Miktar = item.quantity;
                                     detay.BrmSira = 1;
                                     detay.Brut = detay.BrmFiyati * detay.Miktar;
                                     detay.EkKdv = 0;
-                                    detay.KdvOran = Convert.ToDecimal(KdvOran.ToString());
+                                    detay.KdvOran = KdvOran;
                                     // Gross is the unit price times the quantity. Net is then
                                     // derived from that gross, and Brut is replaced by Net. For
                                     // example, 120 × 3 = 360 gross, 300 net and 60 VAT.
@@ -578,7 +578,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                     detay.SirketKodu = sipkontrol.SirketKodu;
                                     detay.Turu = 2;
                                     detay.DovizTuru = 1;
-                                    detay.DovizKuru = aktifuluke;
+                                    detay.DovizKuru = DOVIZ_KURU_TL;
                                     detay.DovizBirimFiyat = detay.BrmFiyati;
                                     detay.DovizGenelTutar = detay.GenelTutar;
                                     erp.SiparisDetaylari.Add(detay);
@@ -603,7 +603,6 @@ namespace SyriNix.EticaretEntegrasyonlari
                             {
                                 // The fee includes VAT at the shipping product's rate, 20% for a
                                 // newly created one. For example, 24 splits into 20 net and 4 VAT.
-                                decimal KargobedeliHaric = Kargobedeli / 1.2m;
                                 SiparisDetaylari detay = new SiparisDetaylari();
                                 detay.SiparisId = sipkontrol.SiparisId;
                                 // The shipping product is looked up by the code configured on the
@@ -619,7 +618,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                     kargomalzeme.Aciklama1 = "";
                                     kargomalzeme.BolumKodu = "0";
                                     kargomalzeme.SirketKodu = SirketNo;
-                                    kargomalzeme.Kdv = Kargokodu;
+                                    kargomalzeme.Kdv = KARGO_KDV_ORANI;
                                     kargomalzeme.Turu = 4;
                                     kargomalzeme.Brm1BrutKg = 0;
                                     kargomalzeme.Brm1 = "Adet";
@@ -627,16 +626,16 @@ namespace SyriNix.EticaretEntegrasyonlari
                                     kargomalzeme.EkleyenKullaniciAdiSoyadi = "Hepsiburada Entegrasyon";
                                     kargomalzeme.EkVergiOrani = 0;
                                     kargomalzeme.EkVergiOraniAlis = 0;
-                                    kargomalzeme.Brm2Carpan = aktifuluke;
+                                    kargomalzeme.Brm2Carpan = DOVIZ_KURU_TL;
                                     kargomalzeme.Brm2Hacim = 0;
                                     kargomalzeme.Brm2NetKg = 0;
                                     kargomalzeme.Brm3 = "";
                                     kargomalzeme.Brm2 = "";
                                     kargomalzeme.Brm3BrutKg = 0;
-                                    kargomalzeme.Brm3Carpan = aktifuluke;
+                                    kargomalzeme.Brm3Carpan = DOVIZ_KURU_TL;
                                     kargomalzeme.Brm3Hacim = 0;
                                     kargomalzeme.Brm3NetKg = 0;
-                                    kargomalzeme.Brm4Carpan = aktifuluke;
+                                    kargomalzeme.Brm4Carpan = DOVIZ_KURU_TL;
                                     kargomalzeme.Brm4Hacim = 0;
                                     kargomalzeme.Brm4NetKg = 0;
                                     kargomalzeme.Brm1BrutKg = 0;
@@ -649,7 +648,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                     erp.Malzemeler.Add(kargomalzeme);
                                     erp.SaveChanges();
                                 }
-                                KargobedeliHaric = EticaretUtility.KdvAyirNetGetir(Kargobedeli, kargomalzeme.Kdv ?? Kargokodu);
+                                decimal KargobedeliHaric = EticaretUtility.KdvAyirNetGetir(Kargobedeli, kargomalzeme.Kdv ?? KARGO_KDV_ORANI);
                                 detay.MalzemeId = kargomalzeme.MalzemeId;
                                 detay.Brm = kargomalzeme.Brm1;
                                 detay.Aciklama = "KARGO BEDELİ";
@@ -661,15 +660,15 @@ namespace SyriNix.EticaretEntegrasyonlari
                                 detay.TeklifDetayId = 0;
                                 detay.Tarih = sipkontrol.Tarih;
                                 detay.No = sipkontrol.No;
-                                detay.AnaMiktari = aktifuluke;
+                                detay.AnaMiktari = DOVIZ_KURU_TL;
                                 detay.SiparisId = sipkontrol.SiparisId;
                                 detay.GerceklesenMiktar = 0;
                                 detay.GerceklesenAnaMiktar = 0;
                                 detay.BolumKodu = sipkontrol.BolumKodu;
                                 detay.KdvOran = kargomalzeme.Kdv;
-                                detay.BrmCarpani = aktifuluke;
+                                detay.BrmCarpani = DOVIZ_KURU_TL;
                                 detay.BrmFiyati = KargobedeliHaric;
-                                detay.Miktar = aktifuluke;
+                                detay.Miktar = DOVIZ_KURU_TL;
                                 detay.BrmSira = 1;
                                 detay.Brut = KargobedeliHaric;
                                 detay.EkKdv = 0;
@@ -688,7 +687,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                 detay.Turu = 2;
                                 detay.Masraf = 0;
                                 detay.RezerveEdilsin = false;
-                                detay.DovizKuru = aktifuluke;
+                                detay.DovizKuru = DOVIZ_KURU_TL;
                                 detay.DovizTuru = 1;
                                 // The foreign-currency amounts of the shipping line are left at 0,
                                 // unlike the product lines, which copy the local amounts.
@@ -708,7 +707,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                             sipkontrol.Brut = ToplamNet;
                             erp.SaveChanges();
                             yarimSiparis = null;
-                            #endregion plan ekleme
+                            #endregion sipariş ekleme
                             #region virman(eticaret depoya çıkış) kaydetme
 
                             // The stock transfer is built from the order number, so it has to run
@@ -728,7 +727,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                             EticaretUtility.LogYaz(mesajSiparis, EticaretLogKategori.Bilgilendirme, EticaretPlatformu.Hepsiburada, MainData.AktifSirket, MainData.AktifKullanici, MainData);
                         }
                         // Kargo takip bilgileri her zaman güncellenir (mevcut siparişlerde de)
-                        sipkontrol.Aciklama = string.Format("Paket No: {0}, Sipariş Tarihi: {1:dd.MM.yyyy}, Sipariş No: {2}, ", order.packageNumber, order.orderDate, plt)
+                        sipkontrol.Aciklama = string.Format("Paket No: {0}, Sipariş Tarihi: {1:dd.MM.yyyy}, Sipariş No: {2}, ", order.packageNumber, order.orderDate, siparisKodu)
                         + "Kargo Firması: " + order.cargoCompany + ", Kargo Takip No: " + order.barcode;
                         erp.SaveChanges();
                     }

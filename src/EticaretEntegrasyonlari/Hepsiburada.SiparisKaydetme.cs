@@ -25,7 +25,7 @@ namespace SyriNix.EticaretEntegrasyonlari
             int siparisKaydedilecekDovizKuru = 1;
             // This is the percentage base for the tax factor in bundle pricing: (100 + rate) /
             // 100.
-            int siparisKaydedilecekDovizTuru = 100;
+            int YUZDE = 100;
             DateTime bugun = DateTime.Now;
             using (Erp_EntitiyEntities _context = MainData.SirketErpEntity)
             {
@@ -46,11 +46,11 @@ namespace SyriNix.EticaretEntegrasyonlari
                         // not the order number. An order with no items throws here and ends the
                         // batch.
                         string siparisNumarasi = item.items.First().packageNumber.ToString();
-                        string ciceksepetiBelgeno = "Hepsiburada:" + siparisKodu;
+                        string belgeNo = "Hepsiburada:" + siparisKodu;
                         // Marketplace type 2 marks orders from this marketplace. A match skips
                         // creation, and only the description at the end is refreshed.
-                        Siparisler var = _context.Siparisler.Where(s => s.SirketKodu == SirketNo && s.PazarYeriId == siparisNumarasi && s.PazarYeriTipi == 2).FirstOrDefault();
-                        if (var == null)
+                        Siparisler sipariserp = _context.Siparisler.Where(s => s.SirketKodu == SirketNo && s.PazarYeriId == siparisNumarasi && s.PazarYeriTipi == (int)EticaretPlatformu.Hepsiburada).FirstOrDefault();
+                        if (sipariserp == null)
                         {
 
                             //******************Müşteri **************
@@ -99,7 +99,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                         // and the last part becomes the surname. For example, "Ali
                                         // Veli Kaya" gives "Ali Veli" and "Kaya". Any failure
                                         // keeps the whole name as the first name.
-                                        string[] cariAdi = item.customer.name.Split(Convert.ToChar(" "));
+                                        string[] cariAdi = item.customer.name.Split(' ');
                                         if (cariAdi.Count() > 2)
                                         {
                                             oncekiCari.SahisAdi = cariAdi[0] + " " + cariAdi[1];
@@ -218,52 +218,47 @@ namespace SyriNix.EticaretEntegrasyonlari
                                 // At this point the header totals are all zero. They are
                                 // overwritten after the detail lines are summed. It is saved first
                                 // so SiparisId exists for the details.
-                                var = new Siparisler();
-                                var.GerceklesmeDurumu = 0;
-                                var.GizliBelge = false;
-                                var.CariSubeId = oncekiCariSevkAdresi.CariSubeId;
-                                var.AmbarId = hepsiburadaSevkYeri?.ID;
-                                var.BelgeNo = ciceksepetiBelgeno;
-                                var.BolumKodu = "0";
-                                var.PlasiyerId = 0;
-                                var.GizliBelge = false;
-                                try {
-
-                                    var.Brut = 0;
-                                }
-                                catch { }
-                                var.CariId = oncekiCari.CariId;
-                                var.Durumu = 0;
-                                var.EkKdv = 0;
-                                var.GenelToplam = 0; var.Brut = 0;
-                                var.Isk = 0;
-                                var.Kdv = 0;
-                                var.Masraf = 0;
-                                var.Net = 0;
+                                sipariserp = new Siparisler();
+                                sipariserp.GerceklesmeDurumu = 0;
+                                sipariserp.GizliBelge = false;
+                                sipariserp.CariSubeId = oncekiCariSevkAdresi.CariSubeId;
+                                sipariserp.AmbarId = hepsiburadaSevkYeri?.ID;
+                                sipariserp.BelgeNo = belgeNo;
+                                sipariserp.BolumKodu = "0";
+                                sipariserp.PlasiyerId = 0;
+                                sipariserp.GizliBelge = false;
+                                sipariserp.CariId = oncekiCari.CariId;
+                                sipariserp.Durumu = 0;
+                                sipariserp.EkKdv = 0;
+                                sipariserp.GenelToplam = 0; sipariserp.Brut = 0;
+                                sipariserp.Isk = 0;
+                                sipariserp.Kdv = 0;
+                                sipariserp.Masraf = 0;
+                                sipariserp.Net = 0;
                                 // The document number embeds the package number, and the BelgeNo
                                 // embeds the order number.
-                                var.No = "HB-" + siparisNumarasi;
-                                var.Ozelkod = "Pazaryeri Hepsiburada";
-                                var.SirketKodu = SirketNo;
-                                var.Tarih = bugun;
-                                var.Turu = 2;
-                                var.MiktarBrutKg = 0;
-                                var.MiktarNetKg = 0;
-                                var.MiktarHacimDs = 0;
-                                var.DovizKuru = siparisKaydedilecekDovizKuru;
-                                var.DovizTuru = 1;
-                                var.DovizGenelToplam = var.GenelToplam;
-                                var.MobilSiparis = false;
-                                var.MobilSistemeGelisTarihi = bugun;
-                                var.Onaylandi = true;
-                                var.EklemeZamani = bugun;
-                                var.EkleyenKullaniciAdiSoyadi = "Hepsiburada Entegrasyon";
-                                var.EkleyenKullaniciId = 0;
-                                var.PazarYeriTipi = 2;
-                                var.PazarYeriId = siparisNumarasi;
-                                _context.Siparisler.Add(var);
+                                sipariserp.No = "HB-" + siparisNumarasi;
+                                sipariserp.Ozelkod = "Pazaryeri Hepsiburada";
+                                sipariserp.SirketKodu = SirketNo;
+                                sipariserp.Tarih = bugun;
+                                sipariserp.Turu = 2;
+                                sipariserp.MiktarBrutKg = 0;
+                                sipariserp.MiktarNetKg = 0;
+                                sipariserp.MiktarHacimDs = 0;
+                                sipariserp.DovizKuru = siparisKaydedilecekDovizKuru;
+                                sipariserp.DovizTuru = 1;
+                                sipariserp.DovizGenelToplam = sipariserp.GenelToplam;
+                                sipariserp.MobilSiparis = false;
+                                sipariserp.MobilSistemeGelisTarihi = bugun;
+                                sipariserp.Onaylandi = true;
+                                sipariserp.EklemeZamani = bugun;
+                                sipariserp.EkleyenKullaniciAdiSoyadi = "Hepsiburada Entegrasyon";
+                                sipariserp.EkleyenKullaniciId = 0;
+                                sipariserp.PazarYeriTipi = (int)EticaretPlatformu.Hepsiburada;
+                                sipariserp.PazarYeriId = siparisNumarasi;
+                                _context.Siparisler.Add(sipariserp);
                                 _context.SaveChanges();
-                                yarimSiparis = var;
+                                yarimSiparis = sipariserp;
                            
                             #endregion
                             #region Sipariş Detayları
@@ -350,7 +345,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                         malzeme.PazarYeriGonderHepsiburada = true;
                                         malzeme.EkAlan2 = "0";
 
-                                        malzeme.Ozelkod2 = ("Hepsiburada Satışta").ToString();
+                                        malzeme.Ozelkod2 = HepsiburadaUrunDurumu.Satista;
                                         _context.Malzemeler.Add(malzeme);
                                         _context.SaveChanges();
                                         MalzemeBarkodlari malzemebarkodu = new MalzemeBarkodlari()
@@ -387,7 +382,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                         EticaretUtility.LogYaz(loglama, EticaretLogKategori.Bilgilendirme, EticaretPlatformu.Hepsiburada, MainData.AktifSirket, MainData.AktifKullanici, MainData);
                                     }
 
-                                    malzeme.Ozelkod2 = ("Hepsiburada Satışta").ToString();
+                                    malzeme.Ozelkod2 = HepsiburadaUrunDurumu.Satista;
                                     _context.SaveChanges();
                                     int MalzemeKdvAyiklamaDegeri = 0;
                                     try
@@ -423,65 +418,65 @@ namespace SyriNix.EticaretEntegrasyonlari
                                     for (int i = 0; i < karmaKoliDetaylari.Count; i++)
                                     {
                                         var detay = karmaKoliDetaylari[i];
-                                        SiparisDetaylari SiparisDetay1 = new SiparisDetaylari();
-                                        SiparisDetay1.Aciklama5 =( sd.id).ToString();
-                                        SiparisDetay1.KarmaKoliKalemi = true;
-                                        SiparisDetay1.KarmaKoliId = detay.MalzemeId;
+                                        SiparisDetaylari siparisDetay = new SiparisDetaylari();
+                                        siparisDetay.Aciklama5 =( sd.id).ToString();
+                                        siparisDetay.KarmaKoliKalemi = true;
+                                        siparisDetay.KarmaKoliId = detay.MalzemeId;
                                         // Only active products are linked. An inactive or missing
                                         // component gets MalzemeId 0 and the plain item name.
-                                        var Malzeme2 = _context.Malzemeler.Where(x => x.MalzemeId == detay.KarmaKoliMalzemeId && x.SirketKodu == SirketNo && x.Aktif == true).FirstOrDefault();
-                                        if (Malzeme2 != null)
+                                        var koliMalzemesi = _context.Malzemeler.Where(x => x.MalzemeId == detay.KarmaKoliMalzemeId && x.SirketKodu == SirketNo && x.Aktif == true).FirstOrDefault();
+                                        if (koliMalzemesi != null)
                                         {
-                                            SiparisDetay1.MalzemeId = detay.KarmaKoliMalzemeId;
-                                            SiparisDetay1.Aciklama = (sd.name)+" Koli Detay:" + Malzeme2.Adi;
+                                            siparisDetay.MalzemeId = detay.KarmaKoliMalzemeId;
+                                            siparisDetay.Aciklama = (sd.name)+" Koli Detay:" + koliMalzemesi.Adi;
                                         }
                                         else
                                         {
-                                            SiparisDetay1.MalzemeId = 0;
-                                            SiparisDetay1.Aciklama = (sd.name);
+                                            siparisDetay.MalzemeId = 0;
+                                            siparisDetay.Aciklama = (sd.name);
                                         }
                                         // Origin and customs code are appended only for customers
                                         // whose country is not "TR".
                                         if (oncekiCari.Ulke != "TR" && !string.IsNullOrEmpty(malzeme.UretimYeriUlke))
                                         {
-                                            SiparisDetay1.Aciklama = SiparisDetay1.Aciklama + " Menşei:" + malzeme.UretimYeriUlke;
+                                            siparisDetay.Aciklama = siparisDetay.Aciklama + " Menşei:" + malzeme.UretimYeriUlke;
                                         }
                                         if (oncekiCari.Ulke != "TR" && !string.IsNullOrEmpty(malzeme.GtipKodu))
                                         {
-                                            SiparisDetay1.Aciklama = SiparisDetay1.Aciklama + " Gtip Kodu:" + malzeme.GtipKodu;
+                                            siparisDetay.Aciklama = siparisDetay.Aciklama + " Gtip Kodu:" + malzeme.GtipKodu;
                                         }
                                         _context.SaveChanges();
                                         if (hepsiburadaSevkYeri != null)
                                         {
-                                            SiparisDetay1.AmbarKodu = hepsiburadaSevkYeri.AmbarKodu;
+                                            siparisDetay.AmbarKodu = hepsiburadaSevkYeri.AmbarKodu;
                                         }
                                         else
                                         {
-                                            SiparisDetay1.AmbarKodu = "0";
+                                            siparisDetay.AmbarKodu = "0";
                                         }
-                                        SiparisDetay1.TeklifDetayId = 0;
-                                        SiparisDetay1.Tarih = var.Tarih;
-                                        SiparisDetay1.No = var.No;
+                                        siparisDetay.TeklifDetayId = 0;
+                                        siparisDetay.Tarih = sipariserp.Tarih;
+                                        siparisDetay.No = sipariserp.No;
                                         // Ordered quantity times component quantity. For example,
                                         // 3 bundles with 2 units each gives 6.
-                                        SiparisDetay1.AnaMiktari = sd.quantity * detay.AnaMiktari;
-                                        SiparisDetay1.Miktar = sd.quantity * detay.AnaMiktari;
-                                        SiparisDetay1.SiparisId = var.SiparisId;
-                                        SiparisDetay1.GerceklesenMiktar = 0;
-                                        SiparisDetay1.GerceklesenAnaMiktar = 0;
-                                        SiparisDetay1.GirisCikisKodu = -1;
-                                        SiparisDetay1.Masraf = 0;
-                                        SiparisDetay1.BrmCarpani = siparisKaydedilecekDovizKuru;
-                                        SiparisDetay1.BrmSira = 1;
-                                        SiparisDetay1.BolumKodu = var.BolumKodu;
+                                        siparisDetay.AnaMiktari = sd.quantity * detay.AnaMiktari;
+                                        siparisDetay.Miktar = sd.quantity * detay.AnaMiktari;
+                                        siparisDetay.SiparisId = sipariserp.SiparisId;
+                                        siparisDetay.GerceklesenMiktar = 0;
+                                        siparisDetay.GerceklesenAnaMiktar = 0;
+                                        siparisDetay.GirisCikisKodu = -1;
+                                        siparisDetay.Masraf = 0;
+                                        siparisDetay.BrmCarpani = siparisKaydedilecekDovizKuru;
+                                        siparisDetay.BrmSira = 1;
+                                        siparisDetay.BolumKodu = sipariserp.BolumKodu;
 
                                         if (malzeme != null)
                                         {
-                                            SiparisDetay1.Brm = detay.Brm;
+                                            siparisDetay.Brm = detay.Brm;
                                         }
                                         else
                                         {
-                                            SiparisDetay1.Brm = "Adet";
+                                            siparisDetay.Brm = "Adet";
                                         }
 
                                         if (i == 0)
@@ -491,178 +486,178 @@ namespace SyriNix.EticaretEntegrasyonlari
                                             // The total price is divided by this line's quantity
                                             // before tax is removed. For example, 300 for quantity
                                             // 3 gives 100 per unit.
-                                            decimal fiyat4 = EticaretUtility.KdvAyirNetGetir(fiyat / SiparisDetay1.AnaMiktari.Value, MalzemeKdvAyiklamaDegeri);
-                                            SiparisDetay1.BrmFiyati = fiyat4;
-                                            SiparisDetay1.Brut = SiparisDetay1.BrmFiyati * SiparisDetay1.Miktar;
-                                            SiparisDetay1.EkKdv = 0;
-                                            SiparisDetay1.KdvOran = MalzemeKdvAyiklamaDegeri;
-                                            SiparisDetay1.GirisCikisKodu = -1;
-                                            SiparisDetay1.Isk1 = 0;
-                                            SiparisDetay1.Isk2 = 0;
-                                            SiparisDetay1.Isk3 = 0;
-                                            SiparisDetay1.Isk4 = 0;
-                                            SiparisDetay1.Isk5 = 0;
-                                            SiparisDetay1.Isk6 = 0;
-                                            SiparisDetay1.IskTutari = 0;
+                                            decimal fiyat4 = EticaretUtility.KdvAyirNetGetir(fiyat / siparisDetay.AnaMiktari.Value, MalzemeKdvAyiklamaDegeri);
+                                            siparisDetay.BrmFiyati = fiyat4;
+                                            siparisDetay.Brut = siparisDetay.BrmFiyati * siparisDetay.Miktar;
+                                            siparisDetay.EkKdv = 0;
+                                            siparisDetay.KdvOran = MalzemeKdvAyiklamaDegeri;
+                                            siparisDetay.GirisCikisKodu = -1;
+                                            siparisDetay.Isk1 = 0;
+                                            siparisDetay.Isk2 = 0;
+                                            siparisDetay.Isk3 = 0;
+                                            siparisDetay.Isk4 = 0;
+                                            siparisDetay.Isk5 = 0;
+                                            siparisDetay.Isk6 = 0;
+                                            siparisDetay.IskTutari = 0;
                                             // This uses the tax factor. With a net of 100,
                                             // quantity 3 and rate 20, Net is 300, GenelTutar is
                                             // 300 × 120/100 = 360, and Kdv is 60.
-                                            SiparisDetay1.GenelTutar = (fiyat4 * SiparisDetay1.Miktar) * ((siparisKaydedilecekDovizTuru + SiparisDetay1.KdvOran) / siparisKaydedilecekDovizTuru);
-                                            SiparisDetay1.Net = fiyat4 * SiparisDetay1.Miktar;
-                                            SiparisDetay1.Kdv = SiparisDetay1.GenelTutar.Value - SiparisDetay1.Net.Value;
+                                            siparisDetay.GenelTutar = (fiyat4 * siparisDetay.Miktar) * ((YUZDE + siparisDetay.KdvOran) / YUZDE);
+                                            siparisDetay.Net = fiyat4 * siparisDetay.Miktar;
+                                            siparisDetay.Kdv = siparisDetay.GenelTutar.Value - siparisDetay.Net.Value;
                                         }
                                         else
                                         {
                                             // Alt kalemler için 0 fiyat
-                                            SiparisDetay1.BrmFiyati = 0.001m;
-                                            SiparisDetay1.Brut = SiparisDetay1.BrmFiyati * SiparisDetay1.Miktar;
-                                            SiparisDetay1.EkKdv = 0;
-                                            SiparisDetay1.KdvOran = MalzemeKdvAyiklamaDegeri;
-                                            SiparisDetay1.Isk1 = 100;
-                                            SiparisDetay1.Isk1Tutar = SiparisDetay1.BrmFiyati * SiparisDetay1.Miktar;
-                                            SiparisDetay1.IskTutari = SiparisDetay1.BrmFiyati * SiparisDetay1.Miktar;
-                                            SiparisDetay1.Isk2 = 0;
-                                            SiparisDetay1.Isk3 = 0;
-                                            SiparisDetay1.Isk4 = 0;
-                                            SiparisDetay1.Isk5 = 0;
-                                            SiparisDetay1.Isk6 = 0;
-                                            SiparisDetay1.GenelTutar = 0;
-                                            SiparisDetay1.Net = 0;
-                                            SiparisDetay1.Kdv = 0;
+                                            siparisDetay.BrmFiyati = 0.001m;
+                                            siparisDetay.Brut = siparisDetay.BrmFiyati * siparisDetay.Miktar;
+                                            siparisDetay.EkKdv = 0;
+                                            siparisDetay.KdvOran = MalzemeKdvAyiklamaDegeri;
+                                            siparisDetay.Isk1 = 100;
+                                            siparisDetay.Isk1Tutar = siparisDetay.BrmFiyati * siparisDetay.Miktar;
+                                            siparisDetay.IskTutari = siparisDetay.BrmFiyati * siparisDetay.Miktar;
+                                            siparisDetay.Isk2 = 0;
+                                            siparisDetay.Isk3 = 0;
+                                            siparisDetay.Isk4 = 0;
+                                            siparisDetay.Isk5 = 0;
+                                            siparisDetay.Isk6 = 0;
+                                            siparisDetay.GenelTutar = 0;
+                                            siparisDetay.Net = 0;
+                                            siparisDetay.Kdv = 0;
                                         }
 
-                                        SiparisDetay1.SirketKodu = var.SirketKodu;
-                                        SiparisDetay1.Turu = 2;
-                                        SiparisDetay1.DovizTuru = 1;
-                                        SiparisDetay1.DovizKuru = siparisKaydedilecekDovizKuru;
-                                        SiparisDetay1.DovizBirimFiyat = SiparisDetay1.BrmFiyati;
-                                        SiparisDetay1.DovizGenelTutar = SiparisDetay1.GenelTutar;
+                                        siparisDetay.SirketKodu = sipariserp.SirketKodu;
+                                        siparisDetay.Turu = 2;
+                                        siparisDetay.DovizTuru = 1;
+                                        siparisDetay.DovizKuru = siparisKaydedilecekDovizKuru;
+                                        siparisDetay.DovizBirimFiyat = siparisDetay.BrmFiyati;
+                                        siparisDetay.DovizGenelTutar = siparisDetay.GenelTutar;
 
                                         // Detail lines are added here, but they are only written
                                         // by the SaveChanges after the loop. The running totals
                                         // include every line.
-                                        _context.SiparisDetaylari.Add(SiparisDetay1);
-                                        toplamnet += SiparisDetay1.Net.Value;
-                                        toplamgenel += SiparisDetay1.GenelTutar.Value;
-                                        toplamkdv += SiparisDetay1.Kdv.Value;
+                                        _context.SiparisDetaylari.Add(siparisDetay);
+                                        toplamnet += siparisDetay.Net.Value;
+                                        toplamgenel += siparisDetay.GenelTutar.Value;
+                                        toplamkdv += siparisDetay.Kdv.Value;
                                     }
                                 }
                                 else
                                 {
-                                    SiparisDetaylari SiparisDetay1 = new SiparisDetaylari();
-                                    SiparisDetay1.Aciklama5 =( sd.id).ToString();
+                                    SiparisDetaylari siparisDetay = new SiparisDetaylari();
+                                    siparisDetay.Aciklama5 =( sd.id).ToString();
 
                                     if (malzeme != null)
                                     {
-                                        SiparisDetay1.MalzemeId = malzeme.MalzemeId;
-                                        SiparisDetay1.Aciklama = sd.name;
+                                        siparisDetay.MalzemeId = malzeme.MalzemeId;
+                                        siparisDetay.Aciklama = sd.name;
                                     }
                                     else
                                     {
-                                        SiparisDetay1.MalzemeId = 0;
-                                        SiparisDetay1.Aciklama = (sd.name) ;
+                                        siparisDetay.MalzemeId = 0;
+                                        siparisDetay.Aciklama = (sd.name) ;
                                     }
 
                                     if (oncekiCari.Ulke != "TR" && !string.IsNullOrEmpty(malzeme.UretimYeriUlke))
                                     {
-                                        SiparisDetay1.Aciklama = SiparisDetay1.Aciklama + " Menşei:" + malzeme.UretimYeriUlke;
+                                        siparisDetay.Aciklama = siparisDetay.Aciklama + " Menşei:" + malzeme.UretimYeriUlke;
                                     }
                                     if (oncekiCari.Ulke != "TR" && !string.IsNullOrEmpty(malzeme.GtipKodu))
                                     {
-                                        SiparisDetay1.Aciklama = SiparisDetay1.Aciklama + " Gtip Kodu:" + malzeme.GtipKodu;
+                                        siparisDetay.Aciklama = siparisDetay.Aciklama + " Gtip Kodu:" + malzeme.GtipKodu;
                                     }
 
                                     _context.SaveChanges();
                                     if (hepsiburadaSevkYeri != null)
                                     {
-                                        SiparisDetay1.AmbarKodu = hepsiburadaSevkYeri.AmbarKodu;
+                                        siparisDetay.AmbarKodu = hepsiburadaSevkYeri.AmbarKodu;
                                     }
                                     else
                                     {
-                                        SiparisDetay1.AmbarKodu = "0";
+                                        siparisDetay.AmbarKodu = "0";
                                     }
 
-                                    SiparisDetay1.TeklifDetayId = 0;
-                                    SiparisDetay1.Tarih = var.Tarih;
-                                    SiparisDetay1.No = var.No;
-                                    SiparisDetay1.AnaMiktari = sd.quantity;
-                                    SiparisDetay1.SiparisId = var.SiparisId;
-                                    SiparisDetay1.GerceklesenMiktar = 0;
-                                    SiparisDetay1.GerceklesenAnaMiktar = 0;
+                                    siparisDetay.TeklifDetayId = 0;
+                                    siparisDetay.Tarih = sipariserp.Tarih;
+                                    siparisDetay.No = sipariserp.No;
+                                    siparisDetay.AnaMiktari = sd.quantity;
+                                    siparisDetay.SiparisId = sipariserp.SiparisId;
+                                    siparisDetay.GerceklesenMiktar = 0;
+                                    siparisDetay.GerceklesenAnaMiktar = 0;
 
-                                    SiparisDetay1.BolumKodu = var.BolumKodu;
+                                    siparisDetay.BolumKodu = sipariserp.BolumKodu;
 
                                     if (malzeme != null)
                                     {
-                                        SiparisDetay1.Brm = malzeme.Brm1;
+                                        siparisDetay.Brm = malzeme.Brm1;
                                     }
                                     else
                                     {
-                                        SiparisDetay1.Brm = "Adet";
+                                        siparisDetay.Brm = "Adet";
                                     }
                                     // For a normal item, the unit price is taken as tax-inclusive,
                                     // and tax is removed to get BrmFiyati.
                                     decimal fiyat = EticaretUtility.KdvAyirNetGetir(Convert.ToDecimal(sd.unitPrice.amount), MalzemeKdvAyiklamaDegeri);
-                                    SiparisDetay1.BrmCarpani = siparisKaydedilecekDovizKuru;
-                                    SiparisDetay1.BrmFiyati = fiyat;
-                                    SiparisDetay1.Miktar = sd.quantity;
-                                    SiparisDetay1.BrmSira = 1;
-                                    SiparisDetay1.Brut = SiparisDetay1.BrmFiyati * SiparisDetay1.Miktar;
-                                    SiparisDetay1.EkKdv = 0;
-                                    SiparisDetay1.KdvOran = Convert.ToDecimal((MalzemeKdvAyiklamaDegeri).ToString());
+                                    siparisDetay.BrmCarpani = siparisKaydedilecekDovizKuru;
+                                    siparisDetay.BrmFiyati = fiyat;
+                                    siparisDetay.Miktar = sd.quantity;
+                                    siparisDetay.BrmSira = 1;
+                                    siparisDetay.Brut = siparisDetay.BrmFiyati * siparisDetay.Miktar;
+                                    siparisDetay.EkKdv = 0;
+                                    siparisDetay.KdvOran = MalzemeKdvAyiklamaDegeri;
                                     // The gross total is the tax-inclusive unit price times
                                     // quantity. Net is derived from it, and Kdv is the difference,
                                     // so Net + Kdv always equals GenelTutar.
-                                    SiparisDetay1.GenelTutar = (Convert.ToDecimal(sd.unitPrice.amount) * SiparisDetay1.Miktar);
-                                    SiparisDetay1.GirisCikisKodu = -1;
-                                    SiparisDetay1.Isk1 = 0;
-                                    SiparisDetay1.Isk2 = 0;
-                                    SiparisDetay1.Isk3 = 0;
-                                    SiparisDetay1.Isk4 = 0;
-                                    SiparisDetay1.Isk5 = 0;
-                                    SiparisDetay1.Isk6 = 0;
-                                    SiparisDetay1.IskTutari = 0;
-                                    SiparisDetay1.Masraf = 0;
-                                    SiparisDetay1.Net = EticaretUtility.KdvAyirNetGetir(SiparisDetay1.GenelTutar.Value, MalzemeKdvAyiklamaDegeri);
+                                    siparisDetay.GenelTutar = (Convert.ToDecimal(sd.unitPrice.amount) * siparisDetay.Miktar);
+                                    siparisDetay.GirisCikisKodu = -1;
+                                    siparisDetay.Isk1 = 0;
+                                    siparisDetay.Isk2 = 0;
+                                    siparisDetay.Isk3 = 0;
+                                    siparisDetay.Isk4 = 0;
+                                    siparisDetay.Isk5 = 0;
+                                    siparisDetay.Isk6 = 0;
+                                    siparisDetay.IskTutari = 0;
+                                    siparisDetay.Masraf = 0;
+                                    siparisDetay.Net = EticaretUtility.KdvAyirNetGetir(siparisDetay.GenelTutar.Value, MalzemeKdvAyiklamaDegeri);
                                     // Brut is overwritten with Net, replacing the unit price ×
                                     // quantity value set above.
-                                    SiparisDetay1.Brut = SiparisDetay1.Net;
-                                    SiparisDetay1.Kdv = SiparisDetay1.GenelTutar.Value - SiparisDetay1.Net.Value;
-                                    SiparisDetay1.SirketKodu = var.SirketKodu;
-                                    SiparisDetay1.Turu = 2;
+                                    siparisDetay.Brut = siparisDetay.Net;
+                                    siparisDetay.Kdv = siparisDetay.GenelTutar.Value - siparisDetay.Net.Value;
+                                    siparisDetay.SirketKodu = sipariserp.SirketKodu;
+                                    siparisDetay.Turu = 2;
 
-                                    SiparisDetay1.DovizTuru = 1;
-                                    SiparisDetay1.DovizKuru = siparisKaydedilecekDovizKuru;
-                                    SiparisDetay1.DovizBirimFiyat = SiparisDetay1.BrmFiyati;
-                                    SiparisDetay1.DovizGenelTutar = SiparisDetay1.GenelTutar;
+                                    siparisDetay.DovizTuru = 1;
+                                    siparisDetay.DovizKuru = siparisKaydedilecekDovizKuru;
+                                    siparisDetay.DovizBirimFiyat = siparisDetay.BrmFiyati;
+                                    siparisDetay.DovizGenelTutar = siparisDetay.GenelTutar;
 
-                                    _context.SiparisDetaylari.Add(SiparisDetay1);
-                                    toplamnet += SiparisDetay1.Net.Value;
-                                    toplamgenel += SiparisDetay1.GenelTutar.Value;
-                                    toplamkdv += SiparisDetay1.Kdv.Value;
+                                    _context.SiparisDetaylari.Add(siparisDetay);
+                                    toplamnet += siparisDetay.Net.Value;
+                                    toplamgenel += siparisDetay.GenelTutar.Value;
+                                    toplamkdv += siparisDetay.Kdv.Value;
                                 }
                             }
                             #endregion
                             _context.SaveChanges();
                             // The header totals are the sums of the lines, and Brut equals Net.
-                            var.GenelToplam = toplamgenel;
-                            var.Net = toplamnet;
-                            var.Kdv = toplamkdv;
-                            var.Brut = toplamnet;
+                            sipariserp.GenelToplam = toplamgenel;
+                            sipariserp.Net = toplamnet;
+                            sipariserp.Kdv = toplamkdv;
+                            sipariserp.Brut = toplamnet;
                             _context.SaveChanges();
                             yarimSiparis = null;
 
                             // A non-null result from the transfer utility is logged as
                             // information.
-                            string virmanId = EticaretUtility.EticaretSiparisVirmanOlustur(var.No, EticaretPlatformu.Hepsiburada, MainData.AktifSirket, MainData.AktifKullanici, MainData);
+                            string virmanId = EticaretUtility.EticaretSiparisVirmanOlustur(sipariserp.No, EticaretPlatformu.Hepsiburada, MainData.AktifSirket, MainData.AktifKullanici, MainData);
                             if (virmanId != null)
                                 EticaretUtility.LogYaz(virmanId, EticaretLogKategori.Bilgilendirme, EticaretPlatformu.Hepsiburada, MainData.AktifSirket, MainData.AktifKullanici, MainData);
-                            string log1 = $"Sunucu Servisi |  Sipariş geldi.Sipariş Eklendi. Sipariş No: {var.No}, Tarih: {var.Tarih:dd.MM.yyyy}";
+                            string log1 = $"Sunucu Servisi |  Sipariş geldi.Sipariş Eklendi. Sipariş No: {sipariserp.No}, Tarih: {sipariserp.Tarih:dd.MM.yyyy}";
                             EticaretUtility.LogYaz(log1, EticaretLogKategori.Bilgilendirme, EticaretPlatformu.Hepsiburada, MainData.AktifSirket, MainData.AktifKullanici, MainData);
                         }
                         // This runs for new and existing orders alike, so the package, cargo and
                         // tracking details always reflect the latest data.
-                        var.Aciklama = "Paket No:" + siparisNumarasi + " Sipariş Tarihi:" + item.orderDate.ToString() + " Sipariş No:" + siparisKodu + " Kargo Firması:" + item.items.First().cargoCompany + " Kargo Takip No:" + item.items.First().barcode;
+                        sipariserp.Aciklama = "Paket No:" + siparisNumarasi + " Sipariş Tarihi:" + item.orderDate.ToString() + " Sipariş No:" + siparisKodu + " Kargo Firması:" + item.items.First().cargoCompany + " Kargo Takip No:" + item.items.First().barcode;
                         _context.SaveChanges();
                     }
                 }
