@@ -143,10 +143,9 @@ namespace SyriNix.EticaretEntegrasyonlari
                         // order ID, it is the key that makes a re-run update an order instead of
                         // inserting a duplicate. Orders already present only get the cancellation
                         // handling in the else branch below.
-                        Siparisler sipariserp = erp.Siparisler.FirstOrDefault(s => s.SirketKodu == MainData.AktifSirket.SirketKodu && s.PazarYeriId == siparisid && s.PazarYeriTipi == 5 );
+                        Siparisler sipariserp = erp.Siparisler.FirstOrDefault(s => s.SirketKodu == MainData.AktifSirket.SirketKodu && s.PazarYeriId == siparisid && s.PazarYeriTipi == (int)EticaretPlatformu.Ticimax);
                         if (sipariserp == null)
                         {
-                            sipariserp = new Siparisler();
                             var Carikodu = "TCMX-" + siparis.UyeID;
                             var CariAdi = siparis.FaturaAdresi.FirmaAdi;
                             string CariVergiNo = "";
@@ -272,8 +271,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                 EticaretUtility.LogYaz(logElk, EticaretLogKategori.Bilgilendirme, EticaretPlatformu.Ticimax, MainData.AktifSirket, MainData.AktifKullanici, MainData);
                             }
 
-                            // This replaces the instance made at the top of the branch. Brut is
-                            // still unset when GenelToplam and Net are copied from it a few lines
+                            // Brut is still unset when GenelToplam and Net are copied from it a few lines
                             // down. All three are zeroed afterwards and filled in from the line
                             // totals.
                             sipariserp = new Siparisler();
@@ -330,7 +328,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                             sipariserp.EklemeZamani = dt;
                             sipariserp.EkleyenKullaniciAdiSoyadi = "Ticimax Entegrasyon";
                             sipariserp.EkleyenKullaniciId = 0;
-                            sipariserp.PazarYeriTipi = 5;
+                            sipariserp.PazarYeriTipi = (int)EticaretPlatformu.Ticimax;
                             sipariserp.PazarYeriId = siparisid;
                             sipariserp.Goruntulenmedi = true;
                             sipariserp.Brut = 0;
@@ -358,7 +356,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                             erp.Siparisler.Add(sipariserp);
                             yarimSiparis = sipariserp;
 
-                            decimal toplammiktar = 0;
+                            decimal toplamnet = 0;
                             decimal toplamtutar = 0;
                             decimal toplamkdv = 0;
                             //sipariş ürünlerini erple eşleştirdim
@@ -373,10 +371,10 @@ namespace SyriNix.EticaretEntegrasyonlari
                                 // card ID. The line's stock code is that of the variant with its
                                 // barcode, or of the product's only variant; a product no longer
                                 // in the shop gives none.
-                                List<UrunKarti> urun = GetTicimaxUrunler(0, int.Parse(ticimax.UrunKartiID.ToString()));
+                                List<UrunKarti> urun = GetTicimaxUrunler(0, ticimax.UrunKartiID);
                                 Malzeme malzeme = null;
                                 string barkod = ticimax.Barkod?.Trim() ?? "";
-                                var varyasyonlar = urun?.FirstOrDefault()?.Varyasyonlar ?? new SyriNix.TicimaxUrunService.Varyasyon[0];
+                                var varyasyonlar = urun?.FirstOrDefault()?.Varyasyonlar ?? new Varyasyon[0];
                                 string stokKodu = (varyasyonlar.FirstOrDefault(v => barkod != "" && v.Barkod?.Trim() == barkod) ?? (varyasyonlar.Length == 1 ? varyasyonlar[0] : null))?.StokKodu;
                                 var aciklama2 = ticimax.UrunAdi;
                                 var urunid = ticimax.UrunKartiID.ToString();
@@ -505,14 +503,12 @@ namespace SyriNix.EticaretEntegrasyonlari
 
                                 // Turu 11 marks a mixed-parcel product. The line is expanded into
                                 // one order line per parcel detail, with a synthetic "Ana Koli"
-                                // row for the parcel itself inserted first. gidenList is the same
-                                // list as karmakolilistem, so the loop below also visits the
-                                // inserted row.
+                                // row for the parcel itself inserted first, which the loop below also
+                                // visits.
                                 if (malzeme != null && malzeme.Turu == 11)
                                 {
                                     var karmakolilistem = erp.MalzemeKarmaKoliDetaylari.Where(x => x.MalzemeId == malzeme.MalzemeId && x.SirketKodu == MainData.AktifSirket.SirketKodu).ToList();
-                                    List<MalzemeKarmaKoliDetaylari> gidenList = karmakolilistem;
-                                    gidenList.Insert(0, new MalzemeKarmaKoliDetaylari()
+                                    karmakolilistem.Insert(0, new MalzemeKarmaKoliDetaylari()
                                     {
                                         MalzemeId = malzeme.MalzemeId,
                                         AnaMiktari = 1,
@@ -636,9 +632,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                         sipkalem.DovizBirimFiyat = sipkalem.BrmFiyati;
                                         sipkalem.DovizGenelTutar = sipkalem.GenelTutar;
                                         erp.SiparisDetaylari.Add(sipkalem);
-                                        // Despite its name, toplammiktar sums line Net values, not
-                                        // quantities. It later becomes the order's Net and Brut.
-                                        toplammiktar += (decimal)sipkalem.Net;
+                                        toplamnet += (decimal)sipkalem.Net;
                                         toplamtutar = toplamtutar + (decimal)sipkalem.GenelTutar;
                                         toplamkdv = toplamkdv + (decimal)sipkalem.Kdv;
                                     }
@@ -691,7 +685,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                     sipkalem.BrmSira = 1;
                                     sipkalem.Brut = sipkalem.BrmFiyati * sipkalem.Miktar;
                                     sipkalem.EkKdv = 0;
-                                    sipkalem.KdvOran = Convert.ToDecimal(kdv.ToString());
+                                    sipkalem.KdvOran = kdv;
                                     if (sipariserp.Durumu == 1)
                                     {
                                         sipkalem.GirisCikisKodu = 0;
@@ -718,7 +712,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                     sipkalem.DovizBirimFiyat = sipkalem.BrmFiyati;
                                     sipkalem.DovizGenelTutar = sipkalem.GenelTutar;
                                     erp.SiparisDetaylari.Add(sipkalem);
-                                    toplammiktar = toplammiktar + (decimal)sipkalem.Net;
+                                    toplamnet = toplamnet + (decimal)sipkalem.Net;
                                     toplamtutar = toplamtutar + (decimal)sipkalem.GenelTutar;
                                     toplamkdv = toplamkdv + (decimal)sipkalem.Kdv;
                                 }
@@ -729,9 +723,9 @@ namespace SyriNix.EticaretEntegrasyonlari
                             // the header only through Entity Framework change tracking.
                             erp.SaveChanges();
                             sipariserp.GenelToplam = toplamtutar;
-                            sipariserp.Net = toplammiktar;
+                            sipariserp.Net = toplamnet;
                             sipariserp.Kdv = toplamkdv;
-                            sipariserp.Brut = toplammiktar;
+                            sipariserp.Brut = toplamnet;
                             decimal kargotutari = 0;
                             try
                             {
@@ -748,7 +742,6 @@ namespace SyriNix.EticaretEntegrasyonlari
                                 // The cargo fee is treated as gross and split back to net at the
                                 // cargo item's Kdv, KARGO_KDV_ORANI for a new one. For a fee of 60
                                 // at 20%, net is 50 and the tax line gets the remaining 10.
-                                var kdvlikarg = kargotutari / new decimal(12, 0, 0, false, 1);
                                 SiparisDetaylari detay = new SiparisDetaylari();
                                 detay.SiparisId = sipariserp.SiparisId;
                                 var kargo = erp.Malzemeler.FirstOrDefault(m => m.SirketKodu == MainData.AktifSirket.SirketKodu && m.Kodu == MainData.AktifSirket.EticaretPazaryeriKargoMalzemeKodu);
@@ -764,7 +757,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                     kargo.Turu = 4;
                                     kargo.Brm1BrutKg = 0;
                                     kargo.Brm1 = "Adet";
-                                    kargo.EklemeZamani = System.DateTime.Now;
+                                    kargo.EklemeZamani = DateTime.Now;
                                     kargo.EkleyenKullaniciAdiSoyadi = "Ticimax Entegrasyon";
                                     kargo.EkVergiOrani = 0;
                                     kargo.EkVergiOraniAlis = 0;
@@ -790,7 +783,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                     erp.Malzemeler.Add(kargo);
                                     erp.SaveChanges();
                                 }
-                                kdvlikarg = EticaretUtility.KdvAyirNetGetir(kargotutari, kargo.Kdv ?? KARGO_KDV_ORANI);
+                                var kargotutariHaric = EticaretUtility.KdvAyirNetGetir(kargotutari, kargo.Kdv ?? KARGO_KDV_ORANI);
                                 detay.MalzemeId = kargo.MalzemeId;
                                 detay.Brm = kargo.Brm1;
                                 detay.Aciklama = "KARGO BEDELİ";
@@ -806,20 +799,20 @@ namespace SyriNix.EticaretEntegrasyonlari
                                 detay.TeklifDetayId = 0;
                                 detay.Tarih = sipariserp.Tarih;
                                 detay.No = sipariserp.No;
-                                detay.AnaMiktari = (decimal)DOVIZ_KURU_TL;
+                                detay.AnaMiktari = DOVIZ_KURU_TL;
                                 detay.SiparisId = sipariserp.SiparisId;
                                 detay.GerceklesenMiktar = 0;
                                 detay.GerceklesenAnaMiktar = 0;
                                 detay.BolumKodu = sipariserp.BolumKodu;
                                 detay.KdvOran = kargo.Kdv;
                                 detay.BrmCarpani = DOVIZ_KURU_TL;
-                                detay.BrmFiyati = kdvlikarg;
-                                detay.Miktar = (decimal)DOVIZ_KURU_TL;
+                                detay.BrmFiyati = kargotutariHaric;
+                                detay.Miktar = DOVIZ_KURU_TL;
                                 detay.BrmSira = 1;
-                                detay.Brut = kdvlikarg;
+                                detay.Brut = kargotutariHaric;
                                 detay.EkKdv = 0;
-                                detay.Kdv = kargotutari - kdvlikarg;
-                                detay.Net = kdvlikarg;
+                                detay.Kdv = kargotutari - kargotutariHaric;
+                                detay.Net = kargotutariHaric;
                                 detay.GenelTutar = kargotutari;
                                 detay.DovizTuru = 1;
                                 detay.DovizKuru = DOVIZ_KURU_TL;
@@ -849,14 +842,14 @@ namespace SyriNix.EticaretEntegrasyonlari
 
 
                                 erp.SiparisDetaylari.Add(detay);
-                                toplammiktar = toplammiktar + (decimal)detay.Net;
+                                toplamnet = toplamnet + (decimal)detay.Net;
                                 toplamtutar = toplamtutar + (decimal)detay.GenelTutar;
                                 toplamkdv = toplamkdv + (decimal)detay.Kdv;
                             }
                             sipariserp.GenelToplam = toplamtutar;
-                            sipariserp.Net = toplammiktar;
+                            sipariserp.Net = toplamnet;
                             sipariserp.Kdv = toplamkdv;
-                            sipariserp.Brut = toplammiktar;
+                            sipariserp.Brut = toplamnet;
                             sipariserp.DovizGenelToplam = toplamtutar;
                             erp.SaveChanges();
                             yarimSiparis = null;
@@ -978,16 +971,15 @@ namespace SyriNix.EticaretEntegrasyonlari
 
         /// <summary>
         /// Reads at most 100 pages, which is 10,000 products, and stops at the first empty or
-        /// failed page. songuncellemezamani is not used.
+        /// failed page.
         /// </summary>
         public async Task UrunleriSorgulaVeAl()
         {
             if(!String.IsNullOrWhiteSpace(_ticimaxurl) && !String.IsNullOrWhiteSpace(_ticimaxuyekodu) )
             {   
-                var songuncellemezamani = DateTime.Now;
                 for (int i = 0; i < 100; i++)
                 {
-                    List<SyriNix.TicimaxUrunService.UrunKarti> products = GetTicimaxUrunler(i);
+                    List<UrunKarti> products = GetTicimaxUrunler(i);
                     if (products == null || products.Count == 0)
                     {
                         break;
@@ -1007,7 +999,6 @@ namespace SyriNix.EticaretEntegrasyonlari
         public void UrunleriErpKaydet(List<UrunKarti> products, int state)
         {
             int DOVIZ_KURU_TL = 1;
-            DateTime nowstate = DateTime.Now;
             using (Erp_EntitiyEntities erp = MainData.SirketErpEntity)
             {
                 if (products != null && products.Count > 0)
@@ -1015,7 +1006,7 @@ namespace SyriNix.EticaretEntegrasyonlari
 
                     foreach (UrunKarti product in products.Where(x => x.Aktif == true).ToList())
                     {
-                        foreach (SyriNix.TicimaxUrunService.Varyasyon variant in product.Varyasyonlar)
+                        foreach (Varyasyon variant in product.Varyasyonlar)
                         {
                             string StokKodu = variant.StokKodu;
                             string Malzemebarkodu = variant.Barkod ?? "";
@@ -1057,7 +1048,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                             }
                             if (malzeme == null && Malzemebarkodu != "")
                             {
-                                malzeme = erp.Malzemeler.FirstOrDefault(m => m.SirketKodu == MainData.AktifSirket.SirketKodu && m.EticaretBarkod1 == Malzemebarkodu.ToString());
+                                malzeme = erp.Malzemeler.FirstOrDefault(m => m.SirketKodu == MainData.AktifSirket.SirketKodu && m.EticaretBarkod1 == Malzemebarkodu);
                             }
 
                             if (malzeme == null)
@@ -1073,7 +1064,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                                 malzeme.Turu = 0;
                                 malzeme.Brm1BrutKg = 0;
                                 malzeme.Brm1 = "Adet";
-                                malzeme.EklemeZamani = System.DateTime.Now;
+                                malzeme.EklemeZamani = DateTime.Now;
                                 malzeme.EkleyenKullaniciAdiSoyadi = "Ticimax Entegrasyon";
                                 malzeme.EkVergiOrani = 0;
                                 malzeme.EkVergiOraniAlis = 0;
@@ -1198,7 +1189,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                             // Variants are matched by stock code or barcode, crossing the two in
                             // either direction. If nothing matches, the ERP product's own code and
                             // e-commerce barcode are tried as well.
-                            SyriNix.TicimaxUrunService.Varyasyon mevcutVaryasyon = 
+                            Varyasyon mevcutVaryasyon = 
                                 urunlerResponse[0].Varyasyonlar.FirstOrDefault(x => (x.StokKodu == varyasyon.StokKodu || x.StokKodu == varyasyon.Barkod || x.Barkod == varyasyon.StokKodu) || x.Barkod == varyasyon.Barkod);
 
                             
@@ -1328,7 +1319,7 @@ namespace SyriNix.EticaretEntegrasyonlari
 
                     UrunServisClient client = new UrunServisClient("BasicHttpBinding_IUrunServis", _ticimaxurl + "/Servis/UrunServis.svc");
 
-                    List<SyriNix.TicimaxUrunService.Marka> ticimaxMarkaList;
+                    List<Marka> ticimaxMarkaList;
                     try
                     {
                         ticimaxMarkaList = client.SelectMarka(_ticimaxuyekodu,0,0).ToList();
@@ -1369,7 +1360,6 @@ namespace SyriNix.EticaretEntegrasyonlari
                         return;
                     }
 
-                    List<SyriNix.TicimaxUrunService.Kategori> ticimaxKategoriList = null;
                     // The category ID is fixed at 1 and is not looked up. The surrounding try only
                     // logs this choice.
                     int varsayilanKategoriID = 1;
@@ -1423,10 +1413,10 @@ namespace SyriNix.EticaretEntegrasyonlari
                                 Aciklama = malzeme.Aciklama1 ?? malzeme.Adi,
                                 AnaKategori = "Genel",
                                 AnaKategoriID = varsayilanKategoriID,
-                                Kategoriler = new List<int>{varsayilanKategoriID}.ToArray(),
+                                Kategoriler = new[] { varsayilanKategoriID },
                                 MarkaID = markaID,
                                 TedarikciID = varsayilanTedarikciID,
-                                Resimler = new List<string>().ToArray(),
+                                Resimler = new string[0],
                                 SatisBirimi = "Adet",
                                 UcretsizKargo = false,
                                 TedarikciKodu = malzeme.Kodu,
@@ -1447,7 +1437,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                             // The stock sent is the ERP main-unit quantity, not the EkAlan4 value
                             // that the import methods maintain.
                             decimal miktar = EticaretUtility.StokAnaBirimMiktariGetir(malzeme.Kodu, MainData.AktifSirket.SirketKodu, MainData);
-                            SyriNix.TicimaxUrunService.Varyasyon varyasyon = new SyriNix.TicimaxUrunService.Varyasyon
+                            Varyasyon varyasyon = new Varyasyon
                             {
                                 ID = 0,
                                 StokKodu = malzeme.Kodu,
@@ -1468,11 +1458,10 @@ namespace SyriNix.EticaretEntegrasyonlari
                                 varyasyon.Barkod = malzemeBarkod.Barkod;
                             }
 
-                            urunKarti.Varyasyonlar = new List<SyriNix.TicimaxUrunService.Varyasyon> { varyasyon }.ToArray();
+                            urunKarti.Varyasyonlar = new[] { varyasyon };
 
-                            SyriNix.TicimaxUrunService.UrunKarti[] urunListesi = new SyriNix.TicimaxUrunService.UrunKarti[] { urunKarti };
+                            UrunKarti[] urunListesi = new UrunKarti[] { urunKarti };
 
-                            // LOG EKLENİYOR
                             var sendLog = $"Ürün gönderiliyor - Kod: {malzeme.Kodu}, Fiyat: {varyasyon.SatisFiyati}, Stok: {varyasyon.StokAdedi}";
                             EticaretUtility.LogYaz(sendLog, EticaretLogKategori.Bilgilendirme, EticaretPlatformu.Ticimax, MainData.AktifSirket, MainData.AktifKullanici, MainData);
 
