@@ -207,7 +207,7 @@ namespace SyriNix.Services
                 List<Hepsiburada.HepsiBuradaUrunEklemeDto> hepsiburadaList = gonderilcekUrunler.HepsiburadaUrunler;
                 List<Trendyol.TrendyolUrunEklemeDto> trendyolList = gonderilcekUrunler.TrendyolUrunler;
                 List<Farmazon.FarmazonUrunEklemeDto> farmazonList = gonderilcekUrunler.FarmazonUrunler;
-                List<SyriNix.EticaretEntegrasyonlari.Ticimax.TicimaxUrunGuncelleDto> ticimaxList = gonderilcekUrunler.TicimaxUrunler;
+                List<Ticimax.TicimaxUrunGuncelleDto> ticimaxList = gonderilcekUrunler.TicimaxUrunler;
 
                 // A company with nothing to send logs completion and returns before any platform
                 // client is created.
