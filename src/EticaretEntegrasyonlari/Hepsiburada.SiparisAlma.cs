@@ -40,7 +40,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                     // Example: pageCount 3 gives offset 150 with limit 50, so pages never overlap
                     // as long as the caller steps pageCount by one.
                     var offSet = pageCount * 50;
-                    var url = SiparisApiUrl + "/orders/merchantid/" + PazaryeriHepsiBuradaMerchantid + $"?offset={offSet}&limit={50}";
+                    var url = SiparisApiUrl + "/orders/merchantid/" + PazaryeriHepsiBuradaMerchantid + $"?offset={offSet}&limit=50";
 
                     // These are process-wide settings, so every outgoing connection opened
                     // afterwards also uses TLS 1.2 and these Expect: 100-continue rules, not just
@@ -172,7 +172,7 @@ namespace SyriNix.EticaretEntegrasyonlari
 
                     // Example: pageCount 2 gives offset 20 with limit 10.
                     var offSet = pageCount * 10;
-                    var url = SiparisApiUrl + "/packages/merchantid/" + PazaryeriHepsiBuradaMerchantid + $"?offset={offSet}&limit={10}&begindate={baslangic}&enddate={bitis}";
+                    var url = SiparisApiUrl + "/packages/merchantid/" + PazaryeriHepsiBuradaMerchantid + $"?offset={offSet}&limit=10&begindate={baslangic}&enddate={bitis}";
 
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                     ServicePointManager.Expect100Continue = true;
@@ -364,9 +364,7 @@ namespace SyriNix.EticaretEntegrasyonlari
                             }
                         }
 
-                        // A non-short-circuit & is used here; on bools the result is the same as
-                        // &&.
-                        if(kargoyaVerilenBitti&teslimEdilenBitti&teslimEdilemeyenSiparislerBitti)
+                        if (kargoyaVerilenBitti && teslimEdilenBitti && teslimEdilemeyenSiparislerBitti)
                         {
                             break;
                         }
