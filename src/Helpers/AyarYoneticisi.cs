@@ -20,14 +20,14 @@ namespace SyriNix.Helpers
         public AyarYoneticisi(string servisAdi)
         {
             // Uygulama klasöründe Ayarlar dizini oluştur
-            string tempDir = AppDomain.CurrentDomain.BaseDirectory;
-            string logsDir = Path.Combine(tempDir, "Ayarlar");
-            if (!Directory.Exists(logsDir))
+            string uygulamaDizini = AppDomain.CurrentDomain.BaseDirectory;
+            string ayarDizini = Path.Combine(uygulamaDizini, "Ayarlar");
+            if (!Directory.Exists(ayarDizini))
             {
-                Directory.CreateDirectory(logsDir);
+                Directory.CreateDirectory(ayarDizini);
             }
             // Each service name gets its own file, e.g. "Stok" gives Ayarlar\Stok_Ayar.json.
-            _ayarDosyaYolu = Path.Combine(logsDir, servisAdi + "_Ayar.json");
+            _ayarDosyaYolu = Path.Combine(ayarDizini, servisAdi + "_Ayar.json");
             YukleVeyaOlustur();
         }
 
